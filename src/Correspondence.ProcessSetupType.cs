@@ -6,11 +6,7 @@ namespace Welririx.Core.Correspondence
 
 	using Welririx.Core;
 	using Welririx.Core.Business;
-	using Welririx.Utils.Logging;
-	using Welririx.Core.Cache;
-	using Welririx.Core.Repository;
-    using Welririx.Core.ServerApplication;
-    using Welririx.Core.ConfigurationNew;
+    using static Welririx.Core.ServerApplication;
     using Welririx.Core.ConfigurationNew.Derived.Correspondence;
 
 	/// <summary>

@@ -8,6 +8,8 @@ namespace Welririx.Core.Correspondence
 {
 	#region "Using..."
     using System.Text;
+    using Welririx.Core.Business;
+    using Welririx.Core.Data;
 	using System.Xml;
 	using System.Xml.XPath;
 	using System.Xml.Xsl;

@@ -7,7 +7,6 @@ namespace Welririx.Core.Correspondence
     using Welririx.Core;
     using Welririx.Core.Attributes;
     using Welririx.Core.Business;
-    using Welririx.Core.Collections;
     using Welririx.Core.Data;
 
     /// <summary>

@@ -10,15 +10,6 @@ using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Paging;
-using Welririx.Core.SystemUtilities;
-using Welririx.Core.SystemUtilities.System;
-using Welririx.Core.SystemUtilities.String;
-using Welririx.Core.SystemUtilities.Integration;
-using Welririx.Core.Records.Of_Persons;
-using Welririx.Core.Logger;
-using Welririx.Core.Administration.DataStore;
-using Welririx.Core.SystemUtilities.Resources;
-using Welririx.Core.Configuration;
 
 namespace Welririx.Core.Correspondence
 {

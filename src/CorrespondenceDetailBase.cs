@@ -5,17 +5,13 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
-using Welririx.Core.Collections;
 using Welririx.Core.Attributes;
 using Welririx.Core;
 
-using Welririx.Core.Business.Locator;
 using Welririx.Core.Business;
-using Welririx.Core.Business.Data;
 using Welririx.Core.Data;
 
 using Welririx.Core.Correspondence;
-using Welririx.Core.Licensing;
 using Welririx.Core.BatchManager;
 
 namespace Welririx.Core.Correspondence

@@ -5,14 +5,8 @@ using Welririx.Core.Business;
 using Welririx.Core.Data;
 using System.Xml.Serialization;
 
-using Welririx.Core.SystemUtilities.ObjectIO;
-using Welririx.Core.SystemUtilities.System;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization;
-using Welririx.Core.Data.BusinessSchemaSupport;
-using Welririx.Core.SystemUtilities.Integration;
-using Welririx.Core.Logger;
-using Welririx.Core.SystemUtilities;
 
 namespace Welririx.Core.Correspondence
 {

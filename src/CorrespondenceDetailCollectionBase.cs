@@ -5,10 +5,7 @@ using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using System.Runtime.Serialization;
 using Welririx.Core.Data;
-using Welririx.Core.SystemUtilities.System;
-using Welririx.Core.Records.Of_Persons;
 using System.Net.Configuration;
-using Welririx.Core.Data.Query.WherePkgTables;
 
 namespace Welririx.Core.Correspondence
 {

@@ -3,9 +3,6 @@ using System.Runtime.Serialization;
 using Welririx.Core;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.ServerApplication;
-using Welririx.Core.ServerApplication.GlobalCache;
-using Welririx.Core.StorableProperties;
 using Welririx.Core.Correspondence;
 
 namespace Welririx.Core.Correspondence

@@ -4,11 +4,6 @@ using System.Xml.Serialization;
 using Welririx.Core;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.ServerApplication;
-using Welririx.Core.ServerApplication.GlobalCache;
-using Welririx.Core.ServerApplication.Metadata;
-using Welririx.Core.StorableProperties;
-using Welririx.Core.Security;
 using Welririx.Core.Attributes;
 
 namespace Welririx.Core.Correspondence

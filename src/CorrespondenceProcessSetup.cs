@@ -6,7 +6,6 @@ using Welririx.Core.Data;
 using System.Data;
 using Welririx.Core.BatchManager;
 using Welririx.Core.ConfigurationNew.Derived.Correspondence;
-using Welririx.Core.ServerApplication;
 
 namespace Welririx.Core.Correspondence
 {

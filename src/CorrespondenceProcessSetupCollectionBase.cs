@@ -1,12 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.Runtime.Serialization;
 using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Local;
-using Welririx.Core.Data.DBProviders;
 using Welririx.Core.Data.Paging;
 using System.CodeDom.Compiler;
 

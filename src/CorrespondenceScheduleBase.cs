@@ -5,7 +5,6 @@ namespace Welririx.Core.Correspondence {
     using Welririx.Core;
     using Welririx.Core.Business;
     using Welririx.Core.Data;
-    using Welririx.Core.Products;
     using Welririx.Core.Attributes;
     /// <summary>
     /// This is the base class for Welririx.Core.Correspondence.CorrespondenceSchedule.
