@@ -556,6 +556,8 @@ namespace Welririx.Core.Correspondence
             }
 
             EMail objEMail = new EMail();
+            objEMail.OnFailure += new EMail.SentFailure(this.CorrespondenceSentFailure);
+            objEMail.OnSuccess += new EMail.SentSuccess(this.CorrespondenceSentSuccess);
             string strEmailBody = NullDefault.StringDefault;
             ServerApplication.LogEntry("CorrespondenceSchedule:SendCorrespondenceViaEmail()", ResultSeverity.Log, 0, 
                 string.Format("Email process is configured with following settings, Server = {0}, Sender = {1}, From = {2}.", objEMail.SmtpServer, objEMail.DefaultSenderAddress, objEMail.FromAddress));
@@ -662,12 +664,6 @@ namespace Welririx.Core.Correspondence
                             message.Priority = MailPriority.Normal;
 
                             objEMail.Message = message;
-
-                            // The handlers are added again for every detail on the same EMail
-                            // object. By the n-th send they are registered n times, so one failure
-                            // can be appended to the description several times.
-                            objEMail.OnFailure += new EMail.SentFailure(this.CorrespondenceSentFailure);
-                            objEMail.OnSuccess += new EMail.SentSuccess(this.CorrespondenceSentSuccess);
 
                             objEMail.SendMail();
                         }
@@ -1443,8 +1439,7 @@ namespace Welririx.Core.Correspondence
             Welririx.Billing.IAccount objAct = ServerApplication.NewComponent(m_sAccount_Moniker, base.UserInfo) as Welririx.Billing.IAccount;
             if (objAct != null)
             {
-                // The account is loaded with key 1, not the schedule's Account.
-                objAct.AccountKey = 1;
+                objAct.AccountKey = this.Account;
                 res += objAct.LoadByKey();
                 if (res.IsSuccess)
                 {

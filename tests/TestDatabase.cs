@@ -9,16 +9,21 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Reloads db/schema.sql before each test, signs the tester in, and runs test SQL.</summary>
-    public abstract class DatabaseTest
+    /// <summary>Reloads db/schema.sql before each test, empties the mail folder and signs the tester in.</summary>
+    public abstract class DatabaseTest : DatabaseTestAccess
     {
         protected DatabaseTest()
         {
             Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")));
+            Fixture.ClearMessages();
             ServerApplication.SignIn("TESTER");
         }
+    }
 
-        protected static MySqlConnection Open()
+    /// <summary>Runs test SQL.</summary>
+    public class DatabaseTestAccess
+    {
+        internal static MySqlConnection Open()
         {
             MySqlConnection l_oConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["Welririx"].ConnectionString);
             l_oConnection.Open();
@@ -26,7 +31,7 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         /// <summary>Runs SQL; @p0, @p1, ... take the values.</summary>
-        protected static void Execute(string p_sSql, params object[] p_arValues)
+        internal static void Execute(string p_sSql, params object[] p_arValues)
         {
             using (MySqlConnection l_oConnection = Open())
             using (MySqlCommand l_oCommand = Command(l_oConnection, p_sSql, p_arValues))
@@ -36,7 +41,7 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         /// <summary>The rows a query selects.</summary>
-        protected static DataTable Query(string p_sSql, params object[] p_arValues)
+        internal static DataTable Query(string p_sSql, params object[] p_arValues)
         {
             using (MySqlConnection l_oConnection = Open())
             using (MySqlCommand l_oCommand = Command(l_oConnection, p_sSql, p_arValues))

@@ -18,14 +18,16 @@ namespace Welririx.Core
 
         private static readonly Regex m_rxAddress = new Regex(@"^[^@\s;,]+@[^@\s;,]+\.[^@\s;,]+$");
 
+        private readonly SmtpSection m_oSettings;
+
         public EMail()
         {
-            SmtpSection l_oSettings = ConfigurationManager.GetSection("system.net/mailSettings/smtp") as SmtpSection;
-            if (l_oSettings != null)
+            m_oSettings = ConfigurationManager.GetSection("system.net/mailSettings/smtp") as SmtpSection;
+            if (m_oSettings != null)
             {
-                DefaultSenderAddress = l_oSettings.From ?? string.Empty;
+                DefaultSenderAddress = m_oSettings.From ?? string.Empty;
                 FromAddress = DefaultSenderAddress;
-                SmtpServer = l_oSettings.Network.Host ?? string.Empty;
+                SmtpServer = m_oSettings.Network.Host ?? string.Empty;
             }
         }
 
@@ -46,8 +48,18 @@ namespace Welririx.Core
             try
             {
                 if (Message.From == null) Message.From = new MailAddress(FromAddress);
+                // As .NET's SmtpClient does; Mono's pickup writer writes such a message.
+                if (Message.To.Count + Message.CC.Count + Message.Bcc.Count == 0) throw new InvalidOperationException("A recipient must be specified.");
+                // Mono's MailMessage starts with a null body, which its pickup writer cannot write.
+                if (Message.Body == null) Message.Body = string.Empty;
                 using (SmtpClient l_oClient = new SmtpClient())
                 {
+                    // Mono's SmtpClient reads the server from the settings but not the delivery method.
+                    if (m_oSettings != null && m_oSettings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    {
+                        l_oClient.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                        l_oClient.PickupDirectoryLocation = m_oSettings.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                    }
                     l_oClient.Send(Message);
                 }
                 l_oResult = new Result(0L, ResultSeverity.Information, "Sent to " + Message.To);
@@ -55,7 +67,7 @@ namespace Welririx.Core
             }
             catch (Exception e)
             {
-                l_oResult = new Result(2L, ResultSeverity.Error, "Cannot send e-mail: " + e.Message, e);
+                l_oResult = new Result(2L, ResultSeverity.Error, "Cannot send e-mail: " + e.Message + (e.InnerException == null ? string.Empty : " " + e.InnerException.Message), e);
                 if (OnFailure != null) OnFailure(Message, l_oResult);
             }
             return l_oResult;
