@@ -484,12 +484,11 @@ namespace Welririx.Core.Correspondence
                     }
 
                     // The collection is saved only when every add succeeded and at least one
-                    // detail exists, so a partial set is never written. The Result of Update is
-                    // not added to the returned value.
+                    // detail exists, so a partial set is never written.
                     if (l_enumResult.IsSuccess && l_cllCorrDetails.Count > 0)
                     {
                         ServerApplication.LogEntry("Correspondence:CreateCorrespondenceDetail()", ResultSeverity.Debug, 0,  string.Format("Ready to save correspondence detail collection with {0} record(s)",  l_cllCorrDetails.Count.ToString()));
-                        l_cllCorrDetails.Update();
+                        l_enumResult += l_cllCorrDetails.Update();
                     }
                     ServerApplication.LogEntry("Correspondence:CreateCorrespondenceDetail()", ResultSeverity.Debug, 0, string.Format("Finished save correspondence detail process for non keyword type of correspondence"));
                 }

@@ -230,14 +230,12 @@ namespace Welririx.Core.Correspondence
                     ServerApplication.SwitchToProvider(this, Welririx.Core.Data.ProviderType.Enhanced).Assert();
                 }
 
-                // p_TaskRunner is dereferenced here, before the null check below, so a null task
-                // runner ends up in the catch block instead of the ETRNULL branch.
-                CorrespondenceRunTaskCondition condition = p_TaskRunner.Schedule.Task.GetCondition<CorrespondenceRunTaskCondition>();
                 dtRunTimeLog = ServerApplication.GetDateNow();
                 // Creation runs before sending. A schedule created in this run can then be picked
                 // up by the send pass in the same run, provided it is already due.
                 if (p_TaskRunner != null)
                 {
+                    CorrespondenceRunTaskCondition condition = p_TaskRunner.Schedule.Task.GetCondition<CorrespondenceRunTaskCondition>();
                     // Do the actual body of running the task - get all the records for this run,
                     // and loop through them, building and sending out correspondence records as appropriate.
                     ServerApplication.LogEntry("CorrespondenceSchedule:Run()", ResultSeverity.Log, 0,
@@ -271,9 +269,8 @@ namespace Welririx.Core.Correspondence
                 // written to the process log against the schedule key.
                 if (!res.IsSuccess)
                 {
-                    // p_TaskRunner is dereferenced again here. This is reached even when the
-                    // failure came from a null task runner.
-                    res += LogExceptionsIntoProcessLog(UserExceptionProcessType.Correspondence, res, p_TaskRunner.Schedule.ScheduleKey);
+                    // A null task runner has no schedule: the null record's key stands for it.
+                    res += LogExceptionsIntoProcessLog(UserExceptionProcessType.Correspondence, res, p_TaskRunner != null ? p_TaskRunner.Schedule.ScheduleKey : 1);
                 }
             }
 
