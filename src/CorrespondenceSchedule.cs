@@ -1361,9 +1361,7 @@ namespace Welririx.Core.Correspondence
                         if (objCorrespondence.CorrespondenceSchedule.CorrespondenceProcessSetup.PrintReport > 1)
                         {
                             objCorrespondenceReport.ReportId = objCorrespondence.CorrespondenceSchedule.CorrespondenceProcessSetup.PrintReport;
-                            // This uses assignment, not +=, so it discards any earlier result in
-                            // res, including a failed path lookup.
-                            res = objCorrespondenceReport.Load();
+                            res += objCorrespondenceReport.Load();
                             if (res.IsSuccess && objCorrespondenceReport.IsCorrespondenceReportLoaded)
                             {
                                 p_sXSLTFile = objCorrespondenceReport.KeywordReportXSLTFile;
