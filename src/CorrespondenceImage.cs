@@ -181,11 +181,11 @@ namespace Welririx.Core.Correspondence
                 // The chart is drawn and saved only when no file with this name exists yet. An
                 // existing file is reused as it is, even if the usage data has changed since it
                 // was written.
-                if (!System.IO.File.Exists(sCorrespondencePathString + @"\" + sCorrespondenceImageName))
+                if (!System.IO.File.Exists(System.IO.Path.Combine(sCorrespondencePathString, sCorrespondenceImageName)))
                 {
                     oResult += GenerateCorrespondenceImage(p_enImageCategory, p_iAccountKey, p_iEntityKey, out oChartImage);
                     if (oResult.IsSuccess)
-                        oChartImage.Save(sCorrespondencePathString + @"\" + sCorrespondenceImageName, ImageFormat.Png);
+                        oChartImage.Save(System.IO.Path.Combine(sCorrespondencePathString, sCorrespondenceImageName), ImageFormat.Png);
                     else
                         oResult += new Result(2L, ResultSeverity.Error, "Failed to generate correspondence image in GetBillConsumptionChartImage().");
                 }
@@ -287,7 +287,7 @@ namespace Welririx.Core.Correspondence
         private Result GetWaterAccountHistoricalUsage(out double[][] p_dConsumptionData, out string p_sUnitOfMeasure, int p_iAccountKey, int p_iEntityKey)
         {
             Result oResult = Result.Success;
-            p_dConsumptionData = null;
+            p_dConsumptionData = new double[0][];
             p_sUnitOfMeasure = NullDefault.StringDefault;
 
             int iWaterAccountServiceKey = NullDefault.IntDefault;
