@@ -301,11 +301,9 @@ namespace Welririx.Core.Correspondence
                     int? TypeId = oConfigType.ProcessId;
                     string ProductFamily = oConfigType.ProductFamily;
                     string Moniker = oConfigType.Moniker;
-                    // CreateImages and SaveDetails keep their defaults here and are written to the
-                    // table as such.
                     string XmlNodeArgument = NullDefault.StringDefault;
-                    bool CreateImages = NullDefault.BoolDefault;
-                    bool SaveDetails = NullDefault.BoolDefault;
+                    bool CreateImages = oConfigType.CreateImages;
+                    bool SaveDetails = oConfigType.SaveDetails;
 
                     if (oConfigType.XmlNodeArgument != null)
                     {
@@ -316,11 +314,10 @@ namespace Welririx.Core.Correspondence
                         XmlNodeArgument = "Not Defined";
                     }
 
-                    // Listing stops at the first process with an empty name, so entries after it
-                    // are not listed.
+                    // A process with an empty name is ignored.
                     if (TypeName.Length == 0)
                     {
-                        break;
+                        continue;
                     }
                     try
                     {

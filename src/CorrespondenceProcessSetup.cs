@@ -420,9 +420,7 @@ namespace Welririx.Core.Correspondence
                     // ignore if no attributes in process
                     if (sProcessName.Length <= 0)
                     {
-                        // This stops the whole loop rather than skipping the entry, so no process
-                        // after the first one with an empty name is ever added to the table.
-                        break;
+                        continue;
                     }
 
                     try

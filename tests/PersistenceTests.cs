@@ -27,6 +27,7 @@ namespace Welririx.Core.Correspondence.Tests
             CorrespondenceProcessSetup l_oSetup = AddSetup("Bills", 1);
             Assert.True(l_oSetup.CorrespondenceProcessSetupKey > 1);
             l_oSetup.Description = "Monthly bills";
+            l_oSetup.ViewReport = Fixture.AddReport("/reports/view.xslt", "text/html");
             Assert.True(l_oSetup.Update().IsSuccess);
 
             CorrespondenceProcessSetup l_oLoaded = new CorrespondenceProcessSetup();
@@ -35,6 +36,8 @@ namespace Welririx.Core.Correspondence.Tests
             Assert.Equal(CorrespondenceDelivery.EMail, l_oLoaded.CorrespondenceDelivery);
             Assert.Equal("TESTER", Query("SELECT ADDBY FROM CORE_CORRESPONDENCE.CORRPROCESSSETUP WHERE CORRPROCESSSETUPKEY = @p0", l_oSetup.CorrespondenceProcessSetupKey).Rows[0][0]);
             Assert.Equal("Welririx.Billing.BillRun", l_oLoaded.CorrespondenceProcessSetupType.Moniker);
+            Assert.Equal("/reports/view.xslt", l_oLoaded.ViewReportInfo.KeywordReportXSLTFile);
+            Assert.Null(l_oLoaded.PrintReportInfo);
 
             CorrespondenceProcessSetup l_oByType = new CorrespondenceProcessSetup();
             Assert.True(l_oByType.GetCorrespondenceSetupByTypeId(1).IsSuccess);

@@ -24,11 +24,13 @@ namespace Welririx.Core.Correspondence.Tests
             Assert.Equal(2, l_dtTypes.Rows.Count);
             Assert.Equal("Bill Run", l_dtTypes.Rows[0]["TypeName"]);
             Assert.Equal("Welririx.Billing.BillRun", l_dtTypes.Rows[0]["Moniker"]);
-            Assert.Equal("Not Defined", l_dtTypes.Rows[1]["XmlNodeArgument"]);
+            Assert.Equal(new object[] { "True", "True" }, new[] { l_dtTypes.Rows[0]["CreateImages"], l_dtTypes.Rows[0]["SaveDetails"] });
+            Assert.Equal(new object[] { "Account Notice", "Not Defined", "False" }, new[] { l_dtTypes.Rows[1]["TypeName"], l_dtTypes.Rows[1]["XmlNodeArgument"], l_dtTypes.Rows[1]["SaveDetails"] });
 
             DataTable l_dtProcesses;
             Assert.True(new CorrespondenceProcessSetup().GetCorrespondenceProcessFromConfig(out l_dtProcesses).IsSuccess);
             Assert.Equal(new object[] { "Bill Run", 1, "Billing", "Welririx.Billing.BillRun", "BILLRUN" }, l_dtProcesses.Rows[0].ItemArray);
+            Assert.Equal(2, l_dtProcesses.Rows.Count);
 
             ICorrespondenceProcessSetupType l_oById = NewType();
             l_oById.TypeId = 1;
