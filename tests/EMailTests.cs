@@ -38,7 +38,7 @@ namespace Welririx.Core.Correspondence.Tests
         public void CorrespondenceFileGoesToTheSchedulesAccountNoticeAddresses()
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
-            l_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            l_oSetup.PrintReport = Fixture.AddPrintReport();
             l_oSetup.Update().Assert();
             Fixture.AddAccount("Other", 2, "", "other@x.test");
             int l_iAccount = Fixture.AddAccount("Ann", 2, "", "ann@x.test", "not an address", "ann.office@x.test");
@@ -59,7 +59,7 @@ namespace Welririx.Core.Correspondence.Tests
         public void AccountWithoutAddressesOrOptedOutGetsError4124002()
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
-            l_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            l_oSetup.PrintReport = Fixture.AddPrintReport();
             l_oSetup.Update().Assert();
             int l_iAccount = Fixture.AddAccount("Ann", 2, "", "ann@x.test");
             Execute("UPDATE BILLING.ACCOUNT SET DONOTSENDNOTICES = 'Y' WHERE ACCOUNTKEY = @p0", l_iAccount);
@@ -78,7 +78,7 @@ namespace Welririx.Core.Correspondence.Tests
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
             l_oSetup.UseContactPreference = true;
-            l_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            l_oSetup.PrintReport = Fixture.AddPrintReport();
             l_oSetup.Update().Assert();
             CorrespondenceSchedule l_oSchedule = Fixture.AddSchedule(l_oSetup, 1, CorrespondenceStatus.Created);
             Correspondence l_oCorrespondence = AddCorrespondence(l_oSchedule, Xml);
@@ -104,7 +104,7 @@ namespace Welririx.Core.Correspondence.Tests
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
             l_oSetup.ContentAsAttachment = true;
-            l_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            l_oSetup.PrintReport = Fixture.AddPrintReport();
             l_oSetup.AttachmentReport = Fixture.AddReport(Fixture.WriteXslt("attachment.xslt", "Attached bill"));
             l_oSetup.Update().Assert();
             CorrespondenceSchedule l_oSchedule = Fixture.AddSchedule(l_oSetup, 1, CorrespondenceStatus.Created);

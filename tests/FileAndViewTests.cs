@@ -24,7 +24,7 @@ namespace Welririx.Core.Correspondence.Tests
         private static CorrespondenceProcessSetup AddSetupWithPrintReport()
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
-            l_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            l_oSetup.PrintReport = Fixture.AddPrintReport();
             l_oSetup.Update().Assert();
             return l_oSetup;
         }

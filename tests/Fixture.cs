@@ -29,6 +29,12 @@ namespace Welririx.Core.Correspondence.Tests
             return Convert.ToInt32(DatabaseTestAccess.Query("SELECT MAX(CORRREPORTKEY) FROM CORE_REPORT.CORRREPORT").Rows[0][0]);
         }
 
+        /// <summary>The print report "Your bill" of a setup; returns its key.</summary>
+        public static int AddPrintReport()
+        {
+            return AddReport(WriteXslt("print.xslt", "Your bill"));
+        }
+
         /// <summary>An account with its contact, delivery option, e-mail and notice addresses; returns its key.</summary>
         public static int AddAccount(string p_sName, int p_iDelivery, string p_sEMail, params string[] p_arNoticeAddresses)
         {

@@ -14,7 +14,7 @@ namespace Welririx.Core.Correspondence.Tests
         /// <summary>A bill run setup with a print report, and a bill run of two accounts; returns the run's key.</summary>
         private static int AddBillRun(CorrespondenceProcessSetup p_oSetup)
         {
-            p_oSetup.PrintReport = Fixture.AddReport(Fixture.WriteXslt("print.xslt", "Your bill"));
+            p_oSetup.PrintReport = Fixture.AddPrintReport();
             p_oSetup.Update().Assert();
             int l_iAnn = Fixture.AddAccount("Ann", (int)CorrespondenceDelivery.EMail, "ann@x.test");
             int l_iBob = Fixture.AddAccount("Bob", (int)CorrespondenceDelivery.Mail, "bob@x.test");
@@ -91,7 +91,6 @@ namespace Welririx.Core.Correspondence.Tests
             CorrespondenceSchedule l_oSchedule = new CorrespondenceSchedule();
             l_oSchedule.ScheduleCorrespondence(l_oSetup, Parameters(1, l_iBillRun)).Assert();
             Execute("UPDATE CORE_CORRESPONDENCE.CORRSCHEDULE SET SCHEDULEDDATE = @p0, CORRSENDDATE = @p0", DateTime.Today);
-            BatchManagerLog.Clear();
 
             Result l_oResult = Run(false);
 
@@ -102,8 +101,9 @@ namespace Welririx.Core.Correspondence.Tests
             Assert.Equal(2, Query("SELECT * FROM CORE_CORRESPONDENCE.CORRDETAIL WHERE CORRDETAILKEY > 1").Rows.Count);
             string l_sMessage = Assert.Single(Fixture.Messages());
             Assert.Contains("To: ann@x.test", l_sMessage);
-            Assert.Contains("Total records evaluated", BatchManagerLog.Summary[0].Key);
-            Assert.Equal("1", BatchManagerLog.Summary[0].Value);
+            var l_oSummary = BatchManagerLog.Summary[BatchManagerLog.Summary.Count - 1];
+            Assert.Equal("Total records evaluated", l_oSummary.Key);
+            Assert.Equal("1", l_oSummary.Value);
         }
 
         [Fact]

@@ -18,40 +18,13 @@ namespace Welririx.Core.Attachments
     }
 
     [Serializable]
-    public class AttachmentsCatalog : Component, IAttachmentsCatalog
+    public class AttachmentsCatalog : StubComponent<AttachmentsCatalog.CatalogData>, IAttachmentsCatalog
     {
         private static readonly SchemaTable m_oTable = StubSchema.Table("Core_Attachments", "ATTCHMTCAT", "Core.Attachments", "AttachmentsCatalog", "ATTCHMTCATKEY", "NAME:V");
-        private readonly CatalogData m_oData = new CatalogData();
 
-        public AttachmentsCatalog()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "ATTCHMTCATKEY"));
-        }
+        public AttachmentsCatalog() : base(m_oTable) { }
 
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
-
-        protected override Result GetTheSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public static Result GetSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public int AttachmentsCatalogKey
-        {
-            get { return m_oData.ATTCHMTCATKEY; }
-            set
-            {
-                if (m_oData.ATTCHMTCATKEY != value) IsLoaded = false;
-                m_oData.ATTCHMTCATKEY = value;
-            }
-        }
+        public int AttachmentsCatalogKey { get { return Key; } set { Key = value; } }
 
         [Serializable]
         public class CatalogData : StubData<CatalogData>

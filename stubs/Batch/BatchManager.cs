@@ -73,10 +73,5 @@ namespace Welririx.Core.BatchManager.Logging
         {
             m_lSummary.Add(new KeyValuePair<string, string>(p_sLabel, p_sValue));
         }
-
-        public static void Clear()
-        {
-            m_lSummary.Clear();
-        }
     }
 }

@@ -24,37 +24,18 @@ namespace Welririx.Core.BatchProcessing
     }
 
     [Serializable]
-    public class BatchProcessingLog : Component, IBatchProcessingLog
+    public class BatchProcessingLog : StubComponent<BatchProcessingLog.LogData>, IBatchProcessingLog
     {
         private static readonly SchemaTable m_oTable = StubSchema.Table("Core_BatchProcessing", "PROCESSLOG", "Core.BatchProcessing", "BatchProcessingLog", "PROCESSLOGKEY",
             "PROCESSTYPE:I", "ERRORMESSAGE:N", "OBJECTNAME:V", "SCHEDULEKEY:I", "PROCESSKEY:I", "ADDBY:V", "ADDDTTM:T");
-        private readonly LogData m_oData = new LogData();
 
-        public BatchProcessingLog()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "PROCESSLOGKEY"));
-        }
+        public BatchProcessingLog() : base(m_oTable) { }
 
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
-
-        protected override Result GetTheSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public static Result GetSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public UserExceptionProcessType ProcessType { get { return (UserExceptionProcessType)m_oData.PROCESSTYPE; } set { m_oData.PROCESSTYPE = (int)value; } }
-        public string ErrorMessage { get { return m_oData.ERRORMESSAGE; } set { m_oData.ERRORMESSAGE = value; } }
-        public string ObjectName { get { return m_oData.OBJECTNAME; } set { m_oData.OBJECTNAME = value; } }
-        public int Schedule { get { return m_oData.SCHEDULEKEY; } set { m_oData.SCHEDULEKEY = value; } }
-        public int Process { get { return m_oData.PROCESSKEY; } set { m_oData.PROCESSKEY = value; } }
+        public UserExceptionProcessType ProcessType { get { return (UserExceptionProcessType)Data.PROCESSTYPE; } set { Data.PROCESSTYPE = (int)value; } }
+        public string ErrorMessage { get { return Data.ERRORMESSAGE; } set { Data.ERRORMESSAGE = value; } }
+        public string ObjectName { get { return Data.OBJECTNAME; } set { Data.OBJECTNAME = value; } }
+        public int Schedule { get { return Data.SCHEDULEKEY; } set { Data.SCHEDULEKEY = value; } }
+        public int Process { get { return Data.PROCESSKEY; } set { Data.PROCESSKEY = value; } }
 
         [Serializable]
         public class LogData : StubData<LogData>

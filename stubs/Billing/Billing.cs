@@ -12,7 +12,7 @@ using Welririx.Core.Data;
 
 namespace Welririx.Billing
 {
-    public enum ServiceDefinitionAssetType { None = 0, Usage = 1, Flat = 2 }
+    public enum ServiceDefinitionAssetType { None = 0, Usage = 1 }
 
     public interface IAddressContact { string EMailAddress { get; } }
 
@@ -88,31 +88,16 @@ namespace Welririx.Billing
 
     /// <summary>An account (BILLING.ACCOUNT): its contact, notice e-mail addresses and services.</summary>
     [Serializable]
-    public class Account : Component, IAccount
+    public class Account : StubComponent<Account.AccountData>, IAccount
     {
         private static readonly SchemaTable m_oTable = StubSchema.Table("Billing", "ACCOUNT", "Billing", "Account", "ACCOUNTKEY",
             "ACCOUNTNUMBER:V", "NAME:V", "DONOTSENDNOTICES:V", "CONTACTKEY:I", "DELIVERYOPTION:I", "EMAIL:V");
-        private readonly AccountData m_oData = new AccountData();
 
-        public Account()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "ACCOUNTKEY"));
-        }
+        public Account() : base(m_oTable) { }
 
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
+        public int AccountKey { get { return Key; } set { Key = value; } }
 
-        protected override Result GetTheSchemaTable(out SchemaTable oTable) { oTable = m_oTable; return Result.Success; }
-
-        public static Result GetSchemaTable(out SchemaTable oTable) { oTable = m_oTable; return Result.Success; }
-
-        public int AccountKey
-        {
-            get { return m_oData.ACCOUNTKEY; }
-            set { if (m_oData.ACCOUNTKEY != value) IsLoaded = false; m_oData.ACCOUNTKEY = value; }
-        }
-
-        public string DoNotSendNotices { get { if (CanAutoLoad(null)) LoadByKey(); return m_oData.DONOTSENDNOTICES; } }
+        public string DoNotSendNotices { get { return LoadedData.DONOTSENDNOTICES; } }
 
         /// <summary>The addresses that notices go to (BILLING.SENDNOTICESTO).</summary>
         public IEnumerable<ISendNoticesTo> SendNoticesStrings
@@ -159,48 +144,25 @@ namespace Welririx.Billing
 
     /// <summary>A bill (BILLING.BILL) of an account, in a bill run.</summary>
     [Serializable]
-    public class Bill : Component, IBill
+    public class Bill : StubComponent<Bill.BillData>, IBill
     {
         private static readonly SchemaTable m_oTable = StubSchema.Table("Billing", "BILL", "Billing", "Bill", "BILLKEY",
             "ACCOUNTKEY:I", "BILLRUNKEY:I", "BILLDATE:T", "PREVBILLKEY:I", "AMOUNT:V", "CORRKEY:I");
-        private readonly BillData m_oData = new BillData();
 
-        public Bill()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "BILLKEY"));
-        }
+        public Bill() : base(m_oTable) { }
 
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
+        public int BillKey { get { return Key; } set { Key = value; } }
 
-        protected override Result GetTheSchemaTable(out SchemaTable oTable) { oTable = m_oTable; return Result.Success; }
-
-        public static Result GetSchemaTable(out SchemaTable oTable) { oTable = m_oTable; return Result.Success; }
-
-        public int BillKey
-        {
-            get { return m_oData.BILLKEY; }
-            set { if (m_oData.BILLKEY != value) IsLoaded = false; m_oData.BILLKEY = value; }
-        }
-
-        public DateTime BillDate { get { if (CanAutoLoad(null)) LoadByKey(); return m_oData.BILLDATE; } }
+        public DateTime BillDate { get { return LoadedData.BILLDATE; } }
 
         public IBill PreviousBill
         {
-            get
-            {
-                if (CanAutoLoad(null)) LoadByKey();
-                return new Bill { UserInfo = UserInfo, BillKey = m_oData.PREVBILLKEY > 0 ? m_oData.PREVBILLKEY : 1 };
-            }
+            get { return new Bill { UserInfo = UserInfo, BillKey = LoadedData.PREVBILLKEY > 0 ? LoadedData.PREVBILLKEY : 1 }; }
         }
 
         public IAccount Account
         {
-            get
-            {
-                if (CanAutoLoad(null)) LoadByKey();
-                return new Account { UserInfo = UserInfo, AccountKey = m_oData.ACCOUNTKEY };
-            }
+            get { return new Account { UserInfo = UserInfo, AccountKey = LoadedData.ACCOUNTKEY }; }
         }
 
         [Serializable]

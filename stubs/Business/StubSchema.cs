@@ -42,4 +42,50 @@ namespace Welririx.Core.Business
             foreach (FieldInfo l_oField in m_arFields) l_oField.SetValue(to, l_oField.GetValue(from));
         }
     }
+
+    /// <summary>A stand-in component of one table, its data store the public fields of TData.</summary>
+    [Serializable]
+    public abstract class StubComponent<TData> : Component where TData : StubData<TData>, new()
+    {
+        private readonly TData m_oData = new TData();
+        private readonly SchemaTable m_oTable;
+
+        protected StubComponent(SchemaTable p_oTable)
+        {
+            m_oTable = p_oTable;
+            m_sTableName = p_oTable.Name;
+            KeyColumns.Add(new DBRef(m_sTableName, p_oTable.KeyColumn));
+        }
+
+        protected TData Data { get { return m_oData; } }
+
+        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
+
+        protected override Result GetTheSchemaTable(out SchemaTable oTable)
+        {
+            oTable = m_oTable;
+            return Result.Success;
+        }
+
+        /// <summary>The key; setting another key makes the component load again.</summary>
+        protected int Key
+        {
+            get { return KeyValue; }
+            set
+            {
+                if (KeyValue != value) IsLoaded = false;
+                m_oData.SetValue(m_oTable.KeyColumn, value);
+            }
+        }
+
+        /// <summary>The data store, loaded first when the component has a key and was not loaded.</summary>
+        protected TData LoadedData
+        {
+            get
+            {
+                if (CanAutoLoad(null)) LoadByKey();
+                return m_oData;
+            }
+        }
+    }
 }

@@ -75,8 +75,6 @@ namespace Welririx.Core
             return new Result(NODATAFOUND, ResultSeverity.Information, p_sMessage);
         }
 
-        public int Count { get { return m_lConditions.Count; } }
-
         /// <summary>The i-th condition; an empty success condition past the end.</summary>
         public ResultCondition this[int p_iIndex]
         {
@@ -128,8 +126,6 @@ namespace Welririx.Core
                 return l_oCondition == null ? null : l_oCondition.Exception;
             }
         }
-
-        public IEnumerable<ResultCondition> Conditions { get { return m_lConditions; } }
 
         /// <summary>A Result holding the conditions of both.</summary>
         public Result Add(Result p_oOther)

@@ -5,14 +5,14 @@ using System.Globalization;
 
 namespace Welririx.Core
 {
-    public enum DateTimeType { Server, Client }
+    public enum DateTimeType { Server }
 
     public static class DateTimeUtil
     {
-        /// <summary>The current date and time of the server (or of the client).</summary>
+        /// <summary>The current date and time of the server.</summary>
         public static DateTime GetCurrentDateTime(DateTimeType p_enType)
         {
-            return p_enType == DateTimeType.Server ? ServerApplication.GetDateNow() : DateTime.Now;
+            return ServerApplication.GetDateNow();
         }
     }
 

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Welririx.Core.Data
 {
-    public enum ComparisonOperator { EQ, Equal, NotEqual, LessOrEqual, GreaterOrEqual, Less, Greater }
+    public enum ComparisonOperator { EQ, Equal, NotEqual, LessOrEqual }
 
     public enum Concatinator { And, OR }
 
@@ -59,9 +59,6 @@ namespace Welririx.Core.Data
             {
                 case ComparisonOperator.NotEqual: l_sOperator = "<>"; break;
                 case ComparisonOperator.LessOrEqual: l_sOperator = "<="; break;
-                case ComparisonOperator.GreaterOrEqual: l_sOperator = ">="; break;
-                case ComparisonOperator.Less: l_sOperator = "<"; break;
-                case ComparisonOperator.Greater: l_sOperator = ">"; break;
                 default: l_sOperator = "="; break;
             }
             return l_oTable.QualifiedName + "." + l_oColumn.Name + " " + l_sOperator + " " + p_colParameters.AddValue(Value);

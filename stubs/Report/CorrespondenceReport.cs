@@ -28,53 +28,26 @@ namespace Welririx.Core.Report
     }
 
     [Serializable]
-    public class CorrespondenceReport : Component, ICorrespondenceReport
+    public class CorrespondenceReport : StubComponent<CorrespondenceReport.ReportData>, ICorrespondenceReport
     {
         private static readonly SchemaTable m_oTable = StubSchema.Table("Core_Report", "CORRREPORT", "Core.Report", "CorrespondenceReport", "CORRREPORTKEY",
             "NAME:V", "REPORTTYPE:V", "OUTPUTTYPE:V", "XSLTFILE:V");
-        private readonly ReportData m_oData = new ReportData();
 
-        public CorrespondenceReport()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "CORRREPORTKEY"));
-        }
+        public CorrespondenceReport() : base(m_oTable) { }
 
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
-
-        protected override Result GetTheSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public static Result GetSchemaTable(out SchemaTable oTable)
-        {
-            oTable = m_oTable;
-            return Result.Success;
-        }
-
-        public int ReportId
-        {
-            get { return m_oData.CORRREPORTKEY; }
-            set
-            {
-                if (m_oData.CORRREPORTKEY != value) IsLoaded = false;
-                m_oData.CORRREPORTKEY = value;
-            }
-        }
+        public int ReportId { get { return Key; } set { Key = value; } }
 
         public bool IsCorrespondenceReportLoaded { get { return IsLoaded; } }
 
         public CorrespondenceReportType ReportType
         {
-            get { return (CorrespondenceReportType)Enum.Parse(typeof(CorrespondenceReportType), m_oData.REPORTTYPE, true); }
+            get { return (CorrespondenceReportType)Enum.Parse(typeof(CorrespondenceReportType), LoadedData.REPORTTYPE, true); }
         }
 
         /// <summary>The output's type: a mime type or a name that EMail.GetMimeType knows.</summary>
-        public string ReportOutputType { get { return m_oData.OUTPUTTYPE; } }
+        public string ReportOutputType { get { return LoadedData.OUTPUTTYPE; } }
 
-        public string KeywordReportXSLTFile { get { return m_oData.XSLTFILE; } }
+        public string KeywordReportXSLTFile { get { return LoadedData.XSLTFILE; } }
 
         [Serializable]
         public class ReportData : StubData<ReportData>
