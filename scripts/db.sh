@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 PORT=3307
+export PATH="$PATH:/usr/sbin:/sbin"
 DATA="$PWD/.mariadb"
 ping_db() { mariadb-admin --protocol=TCP -h127.0.0.1 -P$PORT -uwelririx -pwelririx ping >/dev/null 2>&1; }
 if ! ping_db; then
