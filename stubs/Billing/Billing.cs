@@ -1,6 +1,6 @@
 // Stand-in for the suite's Billing module: accounts with their notice addresses and services, bills
-// with their usage history, bill runs as the source of a bill run's correspondence, and budget
-// billing notices. It reads the BILLING tables.
+// with their usage history, and bill runs as the source of a bill run's correspondence. It reads
+// the BILLING tables; the budget billing notices are declared only.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -240,36 +240,6 @@ namespace Welririx.Billing
             }
             p_sContent = l_sbXml.ToString();
             return Result.Success;
-        }
-    }
-
-    /// <summary>The budget billing notices of a correspondence schedule (BILLING.BBNOTICE).</summary>
-    [Serializable]
-    public class BudgetBillingNoticeCollection : ComponentCollection, IBudgetBillingNoticeCollection
-    {
-        private static readonly SchemaTable m_oTable = StubSchema.Table("Billing", "BBNOTICE", "Billing", "BudgetBillingNotice", "BBNOTICEKEY", "CORRSCHEDULEKEY:I");
-        private readonly NoticeData m_oData = new NoticeData();
-
-        public BudgetBillingNoticeCollection()
-        {
-            m_sTableName = m_oTable.Name;
-            KeyColumns.Add(new DBRef(m_sTableName, "BBNOTICEKEY"));
-            ParentLinkages.Add(new DBParentLinkage("CORRSCHEDULEKEY", "CORRSCHEDULEKEY", "CORRSCHEDULE"));
-        }
-
-        protected override string ChildMoniker { get { return "Welririx.Billing.BudgetBillingNotice"; } }
-
-        public override IComponentData UnderlyingDataStore { get { return m_oData; } }
-
-        protected override Result GetTheSchemaTable(out SchemaTable oTable) { oTable = m_oTable; return Result.Success; }
-
-        public int CorrespondenceSchedule { get { return m_oData.CORRSCHEDULEKEY; } set { m_oData.CORRSCHEDULEKEY = value; } }
-
-        [Serializable]
-        public class NoticeData : StubData<NoticeData>
-        {
-            public int BBNOTICEKEY;
-            public int CORRSCHEDULEKEY;
         }
     }
 }
