@@ -75,11 +75,20 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         [Fact]
-        public void BusinessDaysSkipTheWeekend()
+        public void ScheduleDatesOnASaturdayMoveToMonday()
         {
-            DateTime[] l_arDays;
-            Assert.True(DateUtils.GetBusinessDays(out l_arDays, new DateTime(2026, 12, 12), 0, 1, true, ServerApplication.CurrentUser).IsSuccess);
-            Assert.Equal(new[] { new DateTime(2026, 12, 14) }, l_arDays);
+            int l_iToSaturday = ((int)DayOfWeek.Saturday - (int)DateTime.Today.DayOfWeek + 7) % 7;
+            CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
+            l_oSetup.ScheduledAfterDays = l_iToSaturday;
+            l_oSetup.SendAfterDays = 5;
+            l_oSetup.Update().Assert();
+
+            CorrespondenceSchedule l_oSchedule = new CorrespondenceSchedule();
+            l_oSchedule.ScheduleCorrespondence(l_oSetup, Parameters(1, 2)).Assert();
+
+            DateTime l_dtMonday = DateTime.Today.AddDays(l_iToSaturday + 2);
+            Assert.Equal(l_dtMonday, l_oSchedule.ScheduledDate);
+            Assert.Equal(l_dtMonday.AddDays(7), l_oSchedule.CorrespondenceSendDate);
         }
 
         [Fact]

@@ -178,6 +178,12 @@ namespace Welririx.Core.Business
             return Result.Success;
         }
 
+        /// <summary>A load found no row: the getters do not try again until the key changes.</summary>
+        protected void NoAutoLoad()
+        {
+            m_bAutoLoadTried = true;
+        }
+
         protected void InternalOnPropertyChanged(string p_sName, object p_oValue)
         {
             PropertyChangedEventHandler l_oHandler = PropertyChanged;
@@ -367,7 +373,7 @@ namespace Welririx.Core.Business
             if (l_dtRows.Rows.Count == 0)
             {
                 IsLoaded = false;
-                CanAutoLoad(null);
+                NoAutoLoad();
                 return Result.NoDataFound("No " + Schema.Name + " record found.");
             }
             Fill(l_dtRows.Rows[0]);
