@@ -726,9 +726,7 @@ namespace Welririx.Core.Correspondence
                     // rebuilds it.
                     correspondenceSchedule.Status = CorrespondenceProcessStageStatus.Initial;
                     correspondenceSchedule.IsCorrespondenceSent = false;
-                    // This clears the description on this instance, not on the schedule that was
-                    // passed in.
-                    this.ExceptionDescription = NullDefault.StringDefault;
+                    correspondenceSchedule.ExceptionDescription = NullDefault.StringDefault;
 
                     res += correspondenceSchedule.Update();
                 }

@@ -94,19 +94,26 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         [Fact]
-        public void DeleteRecreateRollsBackOnMariaDB()
+        public void DeleteRecreateRemovesTheBillRunCorrespondenceAndResetsTheSchedule()
         {
             CorrespondenceSchedule l_oSchedule = Fixture.AddSchedule(PersistenceTests.AddSetup("Bills", 1), 1, CorrespondenceStatus.Sent);
+            l_oSchedule.IsCorrespondenceSent = true;
+            l_oSchedule.ExceptionDescription = "old failure";
+            l_oSchedule.Update().Assert();
             Correspondence l_oCorrespondence = AddCorrespondence(l_oSchedule, Xml, "recreate.html");
             new CorrespondenceDetail().SaveCorrespondenceDetail(70, l_oCorrespondence.CorrespondenceKey, CorrespondenceDelivery.Mail, Xml, 501, 1).Assert();
+            Execute("INSERT INTO CORE_CORRESPONDENCE.CORRIMAGE (CORRDETAIL, CORRIMAGEPATH) VALUES (2, 'chart.png')");
+            Execute("INSERT INTO BILLING.BILL (ACCOUNTKEY, CORRKEY) VALUES (1, @p0)", l_oCorrespondence.CorrespondenceKey);
 
             Result l_oResult = new CorrespondenceSchedule().DeleteRecreateCorrespondence(new CorrespondenceSchedule { CorrespondenceScheduleKey = l_oSchedule.CorrespondenceScheduleKey });
 
-            // The given T-SQL "DELETE CORE_CORRESPONDENCE.CORR WHERE ..." is refused, so all is rolled back.
-            Assert.True(l_oResult.HasFailed);
-            Assert.Contains("SQL syntax", l_oResult.Description);
-            Assert.Equal(2, Query("SELECT * FROM CORE_CORRESPONDENCE.CORRDETAIL").Rows.Count);
-            Assert.Equal((int)CorrespondenceStatus.Sent, Query("SELECT STATUS FROM CORE_CORRESPONDENCE.CORRSCHEDULE WHERE CORRSCHEDULEKEY = @p0", l_oSchedule.CorrespondenceScheduleKey).Rows[0][0]);
+            Assert.True(l_oResult.IsSuccess, l_oResult.ToString());
+            foreach (string l_sTable in new[] { "CORRIMAGE", "CORRDETAIL", "CORR" })
+            {
+                Assert.Single(Query("SELECT * FROM CORE_CORRESPONDENCE." + l_sTable).Rows);
+            }
+            Assert.Equal(1, Query("SELECT CORRKEY FROM BILLING.BILL WHERE BILLKEY = 2").Rows[0][0]);
+            Assert.Equal(new object[] { (int)CorrespondenceStatus.Initial, "N", "" }, Query("SELECT STATUS, CORRSENTFLAG, IFNULL(EXCEPTIONDESC, '') FROM CORE_CORRESPONDENCE.CORRSCHEDULE WHERE CORRSCHEDULEKEY = @p0", l_oSchedule.CorrespondenceScheduleKey).Rows[0].ItemArray);
         }
     }
 }

@@ -1,9 +1,11 @@
 // Stand-in for the suite's framework: the database provider of a signed-in user, over MariaDB
 // (MySqlConnector). It stands in for the suite's SQL Server platform, so its vendor is Microsoft.
+// As SQL Server does, it reads "DELETE <table> WHERE ..." (no FROM) as "DELETE FROM <table> WHERE ...".
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.Text.RegularExpressions;
 using MySqlConnector;
 
 namespace Welririx.Core.Data
@@ -25,6 +27,8 @@ namespace Welririx.Core.Data
     {
         /// <summary>Name of the connection string in the host's app config.</summary>
         public const string ConnectionStringName = "Welririx";
+
+        private static readonly Regex m_rxDeleteWithoutFrom = new Regex(@"^\s*DELETE\s+(?!FROM\s)([\w.]+)\s+WHERE\s", RegexOptions.IgnoreCase);
 
         private MySqlConnection m_oConnection;
 
@@ -59,7 +63,7 @@ namespace Welririx.Core.Data
         public MySqlCommand CreateCommand(string p_sSql, DBParameterCollection p_colParameters)
         {
             MySqlCommand l_oCommand = Connection.CreateCommand();
-            l_oCommand.CommandText = p_sSql;
+            l_oCommand.CommandText = m_rxDeleteWithoutFrom.Replace(p_sSql, "DELETE FROM $1 WHERE ");
             l_oCommand.Transaction = TransactionHandler.Transaction;
             if (p_colParameters != null)
             {
