@@ -104,6 +104,7 @@ namespace Welririx.Core.Correspondence
         /// Creates a schedule's correspondence: the business object that the process type's Moniker
         /// names gives the content and contacts for the parameters' primary key, and both are saved
         /// with the schedule. CrystalReport and SSRS print reports keep their report type as content.
+        /// A setup saved in the file system names the correspondence's file in its folder.
         /// </summary>
         /// <param name="p_objCorrespondenceSchedule">Correspondence Schedule</param>
         /// <returns>Operation Result</returns>
@@ -144,6 +145,12 @@ namespace Welririx.Core.Correspondence
                 }
                 ICorrespondence l_objCorrespondence = ServerApplication.NewComponent<ICorrespondence>(p_objCorrespondenceSchedule.UserInfo);
                 l_enumResult += l_objCorrespondence.SaveCorrespondence(NullDefault.StringDefault, l_strContent, p_objCorrespondenceSchedule, l_dtContacts);
+                // The setup's folder receives the file for download and mail; the same record
+                // gets its path and name.
+                if (l_enumResult.IsSuccess && l_dtContacts.Rows.Count > 0 && l_objSetup.IsSavedInFileSystem && l_objSetup.CorrespondenceFilePath.Trim() != NullDefault.StringDefault)
+                {
+                    l_enumResult += l_objCorrespondence.SaveCorrespondence(l_objSetup.CorrespondenceFilePath.Trim() + @"\Correspondence_" + p_objCorrespondenceSchedule.CorrespondenceScheduleKey + ".html", l_strContent, p_objCorrespondenceSchedule);
+                }
             }
             return l_enumResult;
         }

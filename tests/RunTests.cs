@@ -96,10 +96,14 @@ namespace Welririx.Core.Correspondence.Tests
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
             l_oSetup.UseContactPreference = true;
+            l_oSetup.IsSavedInFileSystem = true;
+            l_oSetup.CorrespondenceFilePath = Fixture.Folder;
             int l_iBillRun = AddBillRun(l_oSetup);
             CorrespondenceSchedule l_oSchedule = new CorrespondenceSchedule();
             l_oSchedule.ScheduleCorrespondence(l_oSetup, Parameters(1, l_iBillRun)).Assert();
             Execute("UPDATE CORE_CORRESPONDENCE.CORRSCHEDULE SET SCHEDULEDDATE = @p0, CORRSENDDATE = @p0", DateTime.Today);
+            string l_sPath = Path.Combine(Fixture.Folder, "Correspondence_" + l_oSchedule.CorrespondenceScheduleKey + ".html");
+            File.Delete(l_sPath);
 
             Result l_oResult = Run(false);
 
@@ -113,6 +117,13 @@ namespace Welririx.Core.Correspondence.Tests
             var l_oSummary = BatchManagerLog.Summary[BatchManagerLog.Summary.Count - 1];
             Assert.Equal("Total records evaluated", l_oSummary.Key);
             Assert.Equal("1", l_oSummary.Value);
+
+            string l_sFile;
+            Result l_oDownload = new CorrespondenceSchedule { CorrespondenceScheduleKey = l_oSchedule.CorrespondenceScheduleKey }.CreateCorrespondenceFileToDownload(out l_sFile);
+            Assert.True(l_oDownload.IsSuccess, l_oDownload.ToString());
+            Assert.Equal(Fixture.Folder + "\\Correspondence_" + l_oSchedule.CorrespondenceScheduleKey + ".html", l_sFile);
+            Assert.Contains("Your bill</h1>", File.ReadAllText(l_sPath));
+            Assert.Contains("<p>Bob: 7.00</p>", File.ReadAllText(l_sPath));
         }
 
         [Fact]
