@@ -530,8 +530,9 @@ namespace Welririx.Core.Correspondence
                             ServerApplication.NewComponent<ICorrespondenceImage>(this.UserInfo);
                         if (l_objCorrImage != null)
                         {
-                            l_enumResult += l_objCorrImage.GetBillConsumptionChartImage(Converter.CastToInt(corrDetailRow["ACCOUNTKEY"]), Converter.CastToInt(corrDetailRow["ENTITYKEY"]), corrImageCategory, out l_strImageResult);
-                            if (l_enumResult.IsSuccess)
+                            Result l_enumImageResult = l_objCorrImage.GetBillConsumptionChartImage(Converter.CastToInt(corrDetailRow["ACCOUNTKEY"]), Converter.CastToInt(corrDetailRow["ENTITYKEY"]), corrImageCategory, out l_strImageResult);
+                            l_enumResult += l_enumImageResult;
+                            if (l_enumImageResult.IsSuccess)
                             {
                                 l_objCorrImage.CorrespondenceDetail.CorrespondenceDetailKey = Converter.CastToInt(corrDetailRow["CORRDETAILKEY"]);
                                 l_objCorrImage.CorrespondenceImageCategory = corrImageCategory;
@@ -741,7 +742,7 @@ namespace Welririx.Core.Correspondence
                     }
                 }
 
-                if (l_enumResult.IsSuccess && l_objCorrReport.IsCorrespondenceReportLoaded)
+                if (l_enumResult.IsSuccess && l_objCorrReport != null && l_objCorrReport.IsCorrespondenceReportLoaded)
                 {
                     if (!(l_enumResult.IsNoDataFound))
                     {

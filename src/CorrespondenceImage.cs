@@ -200,6 +200,12 @@ namespace Welririx.Core.Correspondence
                 // into an error result instead of being thrown.
                 oResult += new Result(2L, ResultSeverity.Error, "Exception in GetBillConsumptionChartImage(). " + _e.Message, _e);
             }
+            finally
+            {
+                // The chart's bitmap is released once it is saved, or when its drawing or save failed.
+                if (oChartImage != null)
+                    oChartImage.Dispose();
+            }
             return oResult;
         }
 
@@ -270,8 +276,8 @@ namespace Welririx.Core.Correspondence
                 // The bitmap size matches the drawing rectangle below, so the chart fills the
                 // whole image.
                 p_imChart = new Bitmap(350, 211);
-                Graphics _grPicture = Graphics.FromImage(p_imChart);
-                oBarChart.Draw(_grPicture, oClientImageMap, new RectangleF(0, 0, 350, 211));
+                using (Graphics _grPicture = Graphics.FromImage(p_imChart))
+                    oBarChart.Draw(_grPicture, oClientImageMap, new RectangleF(0, 0, 350, 211));
                 oClientImageMap = null;
             }
             else

@@ -467,6 +467,18 @@ namespace Welririx.Core.Correspondence
             {
                 res += new Result(2, ResultSeverity.Error, "Exception in SendCorrespondenceViaEmail(). " + e.ToString(), e);
             }
+            finally
+            {
+                // The attachments' open files are released after the send, and also when no
+                // message could be sent.
+                if (objAttachment != null)
+                {
+                    foreach (Attachment objMailAttachment in objAttachment)
+                    {
+                        objMailAttachment.Dispose();
+                    }
+                }
+            }
 
             return res;
         }
@@ -567,6 +579,8 @@ namespace Welririx.Core.Correspondence
                     // delivery is EMail or Both.
                     if (bOverride || System.Enum.GetName(typeof(CorrespondenceDelivery), objCorrespondenceDetail.CorrespondenceDelivery) == "EMail" || System.Enum.GetName(typeof(CorrespondenceDelivery), objCorrespondenceDetail.CorrespondenceDelivery) == "Both")
                     {
+                        // Only text that this detail's own send adds is checked after it below.
+                        string strPriorDescription = this.ExceptionDescription;
 
                         MailMessage message = new MailMessage();
 
@@ -603,10 +617,11 @@ namespace Welririx.Core.Correspondence
                             if (objCorrespondenceDetail.CorrespondenceDetailXml != "" && bAttachment != false && bOutput != false)
                             {
                                 System.IO.MemoryStream instrm = new System.IO.MemoryStream();
-                                res += CreateEmailCorrespondenceStream(sKeywordReport, objCorrespondenceDetail.CorrespondenceDetailXml, ref instrm);
-                                // res collects results across all details, so after one failed
-                                // transform every later XML attachment in this call is skipped.
-                                if (res.IsSuccess)
+                                // Only this detail's transform decides on its attachment; res still
+                                // collects every failure.
+                                Result resStream = CreateEmailCorrespondenceStream(sKeywordReport, objCorrespondenceDetail.CorrespondenceDetailXml, ref instrm);
+                                res += resStream;
+                                if (resStream.IsSuccess)
                                 {
 
                                     byte[] bytes = instrm.ToArray();
@@ -639,8 +654,9 @@ namespace Welririx.Core.Correspondence
                             }
                             else if (objCorrespondenceDetail.CorrespondenceDetailXml != "" && objCorrespondenceDetail.Subject.Trim() == "")
                             {
-                                res += CreateEmailCorrespondenceString(objCorrespondenceDetail.CorrespondenceDetailXml, ref strEmailBody);
-                                if (res.IsSuccess)
+                                Result resBody = CreateEmailCorrespondenceString(objCorrespondenceDetail.CorrespondenceDetailXml, ref strEmailBody);
+                                res += resBody;
+                                if (resBody.IsSuccess)
                                 {
                                     message.Body = strEmailBody;
 
@@ -663,10 +679,18 @@ namespace Welririx.Core.Correspondence
                             objEMail.Message = message;
 
                             objEMail.SendMail();
+                            // The attachments, with their open files, and the message are released
+                            // after the send.
+                            foreach (Attachment objMessageAttachment in message.Attachments)
+                            {
+                                objMessageAttachment.Dispose();
+                            }
+                            message.Dispose();
                         }
-                        // This check also runs for details that were not mailed, so an earlier
-                        // recipient failure can affect them too.
-                        if (this.ExceptionDescription != NullDefault.StringDefault)
+                        // A detail that was not mailed, or was mailed without a failure, leaves
+                        // the description as it was, so an earlier recipient failure is not
+                        // counted again.
+                        if (this.ExceptionDescription != strPriorDescription)
                         {
                             if (this.ExceptionDescription.Contains(m_sSmtpFailedRecipientsException))
                             {
@@ -1098,9 +1122,9 @@ namespace Welririx.Core.Correspondence
             Result res = Result.Success;
             object obj = (CorrespondenceReportParameters)default(CorrespondenceReportParameters);
             res += CorrespondenceUtility.DeSerializeParameterListXMLToObject(corSchedule.XMLParameterList, ref obj);
-            // This casts without checking the deserialisation result. It throws when the parameter
-            // XML could not be read into an object.
-            processKey = ((CorrespondenceReportParameters)obj).CallerPrimaryBusinessObjectPrimaryKey;
+            // The key is read only when the parameter XML could be read into an object. Otherwise
+            // it stays 0, and the failure is in the returned result.
+            processKey = res.IsSuccess ? ((CorrespondenceReportParameters)obj).CallerPrimaryBusinessObjectPrimaryKey : NullDefault.IntDefault;
             processType = string.Empty;
             // The type name is added only for a real process setup. Key 1 or lower gives an empty
             // suffix.

@@ -140,6 +140,118 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         [Fact]
+        public void ARefusedRecipientIsKeptAsTextAndLaterDetailsStillSucceed()
+        {
+            CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
+            l_oSetup.UseContactPreference = true;
+            l_oSetup.Update().Assert();
+            CorrespondenceSchedule l_oSchedule = Fixture.AddSchedule(l_oSetup, 1, CorrespondenceStatus.Created);
+            Correspondence l_oCorrespondence = AddCorrespondence(l_oSchedule, Xml);
+            AddDetail(l_oCorrespondence, CorrespondenceDelivery.EMail, "refused@x.test", "First");
+            AddDetail(l_oCorrespondence, CorrespondenceDelivery.EMail, "h@x.test", "Second");
+            AddDetail(l_oCorrespondence, CorrespondenceDelivery.EMail, " ", "Third");
+
+            using (SmtpPeer l_oPeer = new SmtpPeer())
+            {
+                string[] l_arSent = l_oPeer.Send(l_oSchedule.CorrespondenceScheduleKey, l_oCorrespondence.CorrespondenceKey);
+
+                Assert.True(bool.Parse(l_arSent[0]), l_arSent[1]);
+                Assert.NotEmpty(l_arSent[1].Trim());
+                Assert.DoesNotContain("SmtpFailedRecipientsException", l_arSent[1]);
+                Assert.Contains(l_oPeer.Messages, m => m.Contains("Subject: Second"));
+            }
+        }
+
+        /// <summary>
+        /// An SMTP peer on this machine that refuses the recipients whose address starts with
+        /// "refused"; Send runs the schedule's e-mail in an application domain whose mail settings
+        /// point at it.
+        /// </summary>
+        private sealed class SmtpPeer : IDisposable
+        {
+            private readonly System.Net.Sockets.TcpListener m_oListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            public readonly System.Collections.Concurrent.ConcurrentBag<string> Messages = new System.Collections.Concurrent.ConcurrentBag<string>();
+
+            public SmtpPeer()
+            {
+                m_oListener.Start();
+                new System.Threading.Thread(Serve) { IsBackground = true }.Start();
+            }
+
+            private void Serve()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (System.Net.Sockets.TcpClient l_oClient = m_oListener.AcceptTcpClient())
+                        using (System.IO.StreamReader l_oReader = new System.IO.StreamReader(l_oClient.GetStream()))
+                        using (System.IO.StreamWriter l_oWriter = new System.IO.StreamWriter(l_oClient.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                        {
+                            l_oWriter.WriteLine("220 peer");
+                            string l_sLine;
+                            while ((l_sLine = l_oReader.ReadLine()) != null && !l_sLine.StartsWith("QUIT"))
+                            {
+                                if (l_sLine.StartsWith("RCPT") && l_sLine.Contains("<refused")) l_oWriter.WriteLine("550 Mailbox unavailable");
+                                else if (!l_sLine.StartsWith("DATA")) l_oWriter.WriteLine("250 OK");
+                                else
+                                {
+                                    l_oWriter.WriteLine("354 Go on");
+                                    System.Text.StringBuilder l_sbMessage = new System.Text.StringBuilder();
+                                    while ((l_sLine = l_oReader.ReadLine()) != null && l_sLine != ".") l_sbMessage.AppendLine(l_sLine);
+                                    Messages.Add(l_sbMessage.ToString());
+                                    l_oWriter.WriteLine("250 OK");
+                                }
+                            }
+                            l_oWriter.WriteLine("221 Bye");
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // The listener was stopped.
+                }
+            }
+
+            /// <summary>The send's IsSuccess and the schedule's exception description.</summary>
+            public string[] Send(int p_iSchedule, int p_iCorrespondence)
+            {
+                string l_sConfig = System.IO.Path.Combine(Fixture.Folder, "network-mail.config");
+                System.IO.Directory.CreateDirectory(Fixture.Folder);
+                System.IO.File.WriteAllText(l_sConfig, System.IO.File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                    .Replace("deliveryMethod=\"SpecifiedPickupDirectory\"", "deliveryMethod=\"Network\"")
+                    .Replace("<network host=\"localhost\" />", "<network host=\"127.0.0.1\" port=\"" + ((System.Net.IPEndPoint)m_oListener.LocalEndpoint).Port + "\" />"));
+                AppDomain l_oDomain = AppDomain.CreateDomain("network mail", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = l_sConfig });
+                try
+                {
+                    NetworkSender l_oSender = (NetworkSender)l_oDomain.CreateInstanceAndUnwrap(typeof(NetworkSender).Assembly.FullName, typeof(NetworkSender).FullName);
+                    return l_oSender.Send(p_iSchedule, p_iCorrespondence);
+                }
+                finally
+                {
+                    AppDomain.Unload(l_oDomain);
+                }
+            }
+
+            public void Dispose()
+            {
+                m_oListener.Stop();
+            }
+        }
+
+        /// <summary>Sends a schedule's correspondence by e-mail in its own application domain.</summary>
+        public class NetworkSender : MarshalByRefObject
+        {
+            public string[] Send(int p_iSchedule, int p_iCorrespondence)
+            {
+                ServerApplication.SignIn("TESTER");
+                CorrespondenceSchedule l_oSchedule = new CorrespondenceSchedule { CorrespondenceScheduleKey = p_iSchedule };
+                Result l_oResult = l_oSchedule.SendCorrespondenceViaEmail(new Correspondence { CorrespondenceKey = p_iCorrespondence });
+                return new[] { l_oResult.IsSuccess.ToString(), l_oSchedule.ExceptionDescription };
+            }
+        }
+
+        [Fact]
         public void ResendPutsTheScheduleBackUnsent()
         {
             CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);

@@ -77,7 +77,7 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         [Fact]
-        public void BillRunSaveLeavesOneImagePerDetail()
+        public void BillRunSaveLeavesOneImagePerDetail_EvenAfterADetailWithoutABill()
         {
             ClearImages();
             int l_iAnn, l_iBob;
@@ -87,6 +87,7 @@ namespace Welririx.Core.Correspondence.Tests
             DataTable l_dtContacts = new DataTable();
             foreach (string l_sColumn in new[] { "ContactKey", "DeliveryOption", "EntityKey", "SortSequence" }) l_dtContacts.Columns.Add(l_sColumn, typeof(int));
             l_dtContacts.Columns.Add("EMail", typeof(string));
+            l_dtContacts.Rows.Add(69, 2, 1, 0, "cy@x.test");
             l_dtContacts.Rows.Add(70, 2, l_iFirst, 1, "ann@x.test");
             l_dtContacts.Rows.Add(71, 2, l_iSecond, 2, "bob@x.test");
 

@@ -153,6 +153,23 @@ namespace Welririx.Core.Correspondence.Tests
         }
 
         [Fact]
+        public void AScheduleWhoseParametersCannotBeReadFails_AndTheRunGoesOn()
+        {
+            CorrespondenceProcessSetup l_oSetup = PersistenceTests.AddSetup("Bills", 1);
+            int l_iBillRun = AddBillRun(l_oSetup);
+            new CorrespondenceSchedule().ScheduleCorrespondence(l_oSetup, "not a parameter list");
+            new CorrespondenceSchedule().ScheduleCorrespondence(l_oSetup, Parameters(1, l_iBillRun)).Assert();
+            Execute("UPDATE CORE_CORRESPONDENCE.CORRSCHEDULE SET SCHEDULEDDATE = @p0, CORRSENDDATE = @p0", DateTime.Today);
+
+            Assert.True(Run(false).HasFailed);
+
+            DataTable l_dtRows = Query("SELECT STATUS, EXCEPTIONDESC FROM CORE_CORRESPONDENCE.CORRSCHEDULE WHERE CORRSCHEDULEKEY > 1 ORDER BY CORRSCHEDULEKEY");
+            Assert.Equal((int)CorrespondenceStatus.Failed, l_dtRows.Rows[0][0]);
+            Assert.Contains("Cannot read the parameter list", (string)l_dtRows.Rows[0][1]);
+            Assert.Equal((int)CorrespondenceStatus.Sent, l_dtRows.Rows[1][0]);
+        }
+
+        [Fact]
         public void RunWithoutATaskIsAnError()
         {
             ITaskRunner l_oRunner = (ITaskRunner)ServerApplication.NewComponent("Welririx.Core.Correspondence.CorrespondenceSchedule");
