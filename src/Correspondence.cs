@@ -199,9 +199,9 @@ namespace Welririx.Core.Correspondence
 
             // When the schedule already has a correspondence, its key is reused and loaded, so
             // IsLoaded below picks Update instead of inserting a second master row.
-            if (((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).Correspondences.Count > 0)
+            if (p_objCorrespondenceSchedule.Correspondences.Count > 0)
             {
-                this.CorrespondenceKey = ((ICorrespondenceBase)((ICorrespondence)((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).Correspondences[0]))
+                this.CorrespondenceKey = ((ICorrespondence)p_objCorrespondenceSchedule.Correspondences[0])
                     .CorrespondenceKey;
                 l_enumResult += this.LoadByKey();
             }
@@ -210,10 +210,10 @@ namespace Welririx.Core.Correspondence
             // MinValue means no send date is set. In that case PurgeDate keeps its loaded or
             // default value. Otherwise, a DaysToStore of 30 puts the purge date 30 days after the
             // send date.
-            if (((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceSendDate != DateTime.MinValue)
+            if (p_objCorrespondenceSchedule.CorrespondenceSendDate != DateTime.MinValue)
             {
-                this.PurgeDate = ((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceSendDate
-                    .AddDays(((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceProcessSetup.DaysToStore);
+                this.PurgeDate = p_objCorrespondenceSchedule.CorrespondenceSendDate
+                    .AddDays(p_objCorrespondenceSchedule.CorrespondenceProcessSetup.DaysToStore);
             }
 
             this.CorrespondenceXml = p_sCorrespondenceContent.Trim();
@@ -250,18 +250,18 @@ namespace Welririx.Core.Correspondence
             Result l_enumResult = Result.Success;
             ServerApplication.LogEntry("Correspondence:SaveCorrespondence()", ResultSeverity.Debug, 0, string.Format("Started save correspondence process for correspondence schedule key {0}", p_objCorrespondenceSchedule.CorrespondenceScheduleKey));
 
-            if (((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).Correspondences.Count > 0)
+            if (p_objCorrespondenceSchedule.Correspondences.Count > 0)
             {
-                this.CorrespondenceKey = ((ICorrespondenceBase)((ICorrespondence)((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).Correspondences[0]))
+                this.CorrespondenceKey = ((ICorrespondence)p_objCorrespondenceSchedule.Correspondences[0])
                     .CorrespondenceKey;
                 l_enumResult += this.LoadByKey();
             }
 
             this.CorrespondenceSchedule = p_objCorrespondenceSchedule;
-            if (((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceSendDate != DateTime.MinValue)
+            if (p_objCorrespondenceSchedule.CorrespondenceSendDate != DateTime.MinValue)
             {
-                this.PurgeDate = ((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceSendDate
-                    .AddDays(((ICorrespondenceScheduleBase)p_objCorrespondenceSchedule).CorrespondenceProcessSetup.DaysToStore);
+                this.PurgeDate = p_objCorrespondenceSchedule.CorrespondenceSendDate
+                    .AddDays(p_objCorrespondenceSchedule.CorrespondenceProcessSetup.DaysToStore);
             }
             bool bSaveDetails = this.CorrespondenceSchedule.CorrespondenceProcessSetup.CorrespondenceProcessSetupType.SaveDetails == true;
             if (bSaveDetails == true && p_sCorrespondenceContent.Trim() != NullDefault.StringDefault)
@@ -308,19 +308,19 @@ namespace Welririx.Core.Correspondence
             Result l_enumResult = Result.Success;
             ServerApplication.LogEntry("Correspondence:CreateCorrespondenceDetail()", ResultSeverity.Debug, 0, string.Format("Started save correspondence detail process for correspondence key {0}", CorrespondenceKey));
             ICorrespondenceDetailCollection l_cllCorrDetails = this.CorrespondenceDetails;
-            string l_strParameterListXMLToObject = NullDefault.StringDefault;
+            string l_strCorrespondenceXml = NullDefault.StringDefault;
             string l_strSaveCorrXMLWelririxNode = NullDefault.StringDefault;
             string l_strCorrProcessSetupTypeMoniker = this.CorrespondenceSchedule.CorrespondenceProcessSetup.CorrespondenceProcessSetupType.Moniker;
-            bool l_sbIsEmailFileNameCol = NullDefault.BoolDefault;
+            bool l_blHasCustomEmailSubject = NullDefault.BoolDefault;
             XPathDocument l_xpathDoc = null;
-            bool l_blDoesReportServICorrespondenceImageLoaded = NullDefault.BoolDefault;
+            bool l_blCreateImages = NullDefault.BoolDefault;
 
             // Check if CustomEmailSubject column exists
             foreach (DataColumn dc in presortedContacts.Columns)
             {
                 if (dc.ColumnName == "CustomEmailSubject")
                 {
-                    l_sbIsEmailFileNameCol = true;
+                    l_blHasCustomEmailSubject = true;
                     break;
                 }
             }
@@ -338,11 +338,11 @@ namespace Welririx.Core.Correspondence
                     if (l_strSaveCorrXMLWelririxNode == null || l_strSaveCorrXMLWelririxNode == NullDefault.StringDefault)
                     {
                         // If XMLNodeArg is not defined then need to fetch from serialized properties
-                        object l_crpPereportTargetParameters = default(CorrespondenceReportParameters);
-                        l_enumResult += CorrespondenceUtility.DeSerializeParameterListXMLToObject (this.CorrespondenceSchedule.XMLParameterList, ref l_crpPereportTargetParameters);
+                        object l_crpReportParameters = default(CorrespondenceReportParameters);
+                        l_enumResult += CorrespondenceUtility.DeSerializeParameterListXMLToObject (this.CorrespondenceSchedule.XMLParameterList, ref l_crpReportParameters);
                         if (l_enumResult.IsSuccess)
                         {
-                            l_strCorrProcessSetupTypeMoniker = ((CorrespondenceReportParameters)l_crpPereportTargetParameters).CallerPrimaryBusinessObjectMoniker;
+                            l_strCorrProcessSetupTypeMoniker = ((CorrespondenceReportParameters)l_crpReportParameters).CallerPrimaryBusinessObjectMoniker;
                             // The node name is the last dot-separated segment of the caller
                             // moniker, upper-cased. "Welririx.Billing.BillRun" gives "BILLRUN". A
                             // moniker without a dot gives the whole string, because LastIndexOf
@@ -351,7 +351,7 @@ namespace Welririx.Core.Correspondence
                             l_strSaveCorrXMLWelririxNode = l_strCorrProcessSetupTypeMoniker.Substring(l_iLastIndex).ToUpper();
                         }                       
                     }
-                    l_blDoesReportServICorrespondenceImageLoaded = this.CorrespondenceSchedule.CorrespondenceProcessSetup.CorrespondenceProcessSetupType.CreateImages;
+                    l_blCreateImages = this.CorrespondenceSchedule.CorrespondenceProcessSetup.CorrespondenceProcessSetupType.CreateImages;
                     // Both the configured argument and the derived one can be empty. Without a
                     // node name no XPath can be built, so the method returns before any row is
                     // inserted.
@@ -360,31 +360,28 @@ namespace Welririx.Core.Correspondence
                         l_enumResult += new Result(2, ResultSeverity.Error, "XML Node Argument is empty in CreateCorrespondenceDetail()");
                         return l_enumResult;
                     }
-                    l_strParameterListXMLToObject = Converter.CastToString(this.CorrespondenceXml);
-                    MemoryStream l_StmCorrDetail = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(l_strParameterListXMLToObject));
+                    l_strCorrespondenceXml = Converter.CastToString(this.CorrespondenceXml);
+                    MemoryStream l_StmCorrDetail = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(l_strCorrespondenceXml));
                     l_xpathDoc = new XPathDocument(l_StmCorrDetail);
                     XPathNavigator l_xpathNav = l_xpathDoc.CreateNavigator();
 
                     foreach (DataRow sr in presortedContacts.Rows)
                     {
                         string l_strSaveCorrXML = NullDefault.StringDefault;
-                        if (l_strParameterListXMLToObject != NullDefault.StringDefault && l_strParameterListXMLToObject != "CrystalReport" && l_strParameterListXMLToObject != "SSRS" && l_strSaveCorrXMLWelririxNode != NullDefault.StringDefault)
+                        if (l_strCorrespondenceXml != NullDefault.StringDefault && l_strCorrespondenceXml != "CrystalReport" && l_strCorrespondenceXml != "SSRS" && l_strSaveCorrXMLWelririxNode != NullDefault.StringDefault)
                         {
-                            string l_strEntityKey = NullDefault.StringDefault;
                             // The query selects the child of the WELRIRIX root whose element name
                             // is the node argument and whose ID attribute equals this row's
                             // EntityKey. For example, EntityKey 1001 and node BILLRUN give
                             // WELRIRIX/BILLRUN[@ID='1001'].
                             string xpathquery = "WELRIRIX/" + l_strSaveCorrXMLWelririxNode + "[@ID='" + sr["EntityKey"] + "']";
-                            l_strEntityKey = xpathquery;
-                            l_strEntityKey = xpathquery;
-                            XPathNavigator xnav = l_xpathNav.SelectSingleNode(l_strEntityKey);
+                            XPathNavigator xnav = l_xpathNav.SelectSingleNode(xpathquery);
                             if (xnav != null)
                             {
                                 // The matched node is wrapped in its own WELRIRIX root, so each
                                 // detail holds a complete document that
                                 // TransformCorrespondenceText can load by itself.
-                                l_strSaveCorrXML = "<WELRIRIX>" + xnav.OuterXml.ToString() + "</WELRIRIX>";
+                                l_strSaveCorrXML = "<WELRIRIX>" + xnav.OuterXml + "</WELRIRIX>";
                             }
                             else
                             {
@@ -423,7 +420,7 @@ namespace Welririx.Core.Correspondence
                             Builder.SetValueFor("CONTACTEMAIL", DBNull.Value, typeof(string));
                         }
 
-                        if (l_sbIsEmailFileNameCol && sr["CustomEmailSubject"].ToString().Trim() != NullDefault.StringDefault)
+                        if (l_blHasCustomEmailSubject && sr["CustomEmailSubject"].ToString().Trim() != NullDefault.StringDefault)
                         {
                             Builder.SetValueFor("SUBJECT", Converter.CastToString(sr["CustomEmailSubject"]), typeof (string));
                         }
@@ -445,7 +442,7 @@ namespace Welririx.Core.Correspondence
 
                     // Images are only built for bill runs. This happens after the insert because
                     // the image step reads the saved CORRDETAILKEY values back from the database.
-                    if (l_blDoesReportServICorrespondenceImageLoaded == true && l_strCorrProcessSetupTypeMoniker == "Welririx.Billing.BillRun")
+                    if (l_blCreateImages == true && l_strCorrProcessSetupTypeMoniker == "Welririx.Billing.BillRun")
                     {
                         l_enumResult += this.CreateCorrespondenceDetailImage(CorrespondenceImageCategory.SeasonalUsage);
                     }
@@ -474,7 +471,7 @@ namespace Welririx.Core.Correspondence
                             l_objCorrDetail.ContactEMail =
                                 Converter.CastToString(sr["EMail"]);
 
-                            if (l_sbIsEmailFileNameCol && sr["CustomEmailSubject"].ToString().Trim() != NullDefault.StringDefault)
+                            if (l_blHasCustomEmailSubject && sr["CustomEmailSubject"].ToString().Trim() != NullDefault.StringDefault)
                             {
                                 l_objCorrDetail.Subject = Converter.CastToString(sr["CustomEmailSubject"]).Trim();
                             }
@@ -624,16 +621,15 @@ namespace Welririx.Core.Correspondence
         {
             #region "Variables"
             Result l_enumResult = Result.Success;
-            IReadOnlyProvider p_objProvider = this.UserInfo.GetProvider();
-            String p_command = NullDefault.StringDefault;
+            String l_sCommand = NullDefault.StringDefault;
             DataSet l_SPReturn = new DataSet();
             StringBuilder l_sqlBuilder = new StringBuilder();
             StringBuilder l_sqlFromBuilder = new StringBuilder();
             StringBuilder l_sqlWhereBuilder = new StringBuilder();
             StringBuilder l_sqlMasterBuilder = new StringBuilder();
-            Data.DBParameterCollection p_objParamCollection = new Data.DBParameterCollection();
-            p_objParamCollection.Add(new Data.DBParameter("@p1", entityKey, DbType.Int32));
-            p_objParamCollection.Add(new Data.DBParameter("@p2", correspondenceKey, DbType.Int32));
+            Data.DBParameterCollection l_objParamCollection = new Data.DBParameterCollection();
+            l_objParamCollection.Add(new Data.DBParameter("@p1", entityKey, DbType.Int32));
+            l_objParamCollection.Add(new Data.DBParameter("@p2", correspondenceKey, DbType.Int32));
             #endregion "Variables"
 
             l_sqlBuilder.Append("SELECT cd.CORRDETAILXML ");
@@ -641,12 +637,12 @@ namespace Welririx.Core.Correspondence
             l_sqlWhereBuilder.Append("WHERE cd.ENTITYKEY = @p1 AND cd.CORRKEY = @p2");
 
             l_sqlMasterBuilder.Append(l_sqlBuilder.ToString() + l_sqlFromBuilder + l_sqlWhereBuilder);
-            p_command = l_sqlMasterBuilder.ToString();
+            l_sCommand = l_sqlMasterBuilder.ToString();
 
             try
             {
-                if (p_command != null)
-                    l_enumResult = this.ExecuteSelectQuery(p_command, ref l_SPReturn, p_objParamCollection);
+                if (l_sCommand != null)
+                    l_enumResult = this.ExecuteSelectQuery(l_sCommand, ref l_SPReturn, l_objParamCollection);
 
                 // Only the first row is used if several details share the entity and
                 // correspondence keys. No row gives error code 4.
@@ -820,23 +816,18 @@ namespace Welririx.Core.Correspondence
         private Result LoadCorrespondenceDetails(ref DataSet correspondenceDetails)
         {
             Result l_enumResult = Result.Success;
-            IReadOnlyProvider p_objProvider = UserInfo.GetProvider();
-            String p_command = NullDefault.StringDefault;
-            StringBuilder p_sqlBuilder = new StringBuilder();
-            StringBuilder p_sqlFromBuilder = new StringBuilder();
-            StringBuilder p_sqlWhereBuilder = new StringBuilder();
-            StringBuilder p_sqlMasterBuilder = new StringBuilder();
-            Data.DBParameterCollection p_objParamCollection = new Data.DBParameterCollection();
-            p_objParamCollection.Add(new Data.DBParameter("@p1", CorrespondenceKey, DbType.Int32));
+            String l_sCommand = NullDefault.StringDefault;
+            Data.DBParameterCollection l_objParamCollection = new Data.DBParameterCollection();
+            l_objParamCollection.Add(new Data.DBParameter("@p1", CorrespondenceKey, DbType.Int32));
 
             // Joining BILLING.BILL for getting account key
-            p_command =
+            l_sCommand =
             @"SELECT cd.ENTITYKEY, cd.CORRDETAILKEY, b.ACCOUNTKEY FROM CORE_CORRESPONDENCE.CORRDETAIL cd
 				INNER JOIN BILLING.BILL b ON cd.ENTITYKEY = b.BILLKEY WHERE cd.CORRKEY = @p1";
 
             try
             {
-                l_enumResult = ExecuteSelectQuery(p_command, ref correspondenceDetails, p_objParamCollection);
+                l_enumResult = ExecuteSelectQuery(l_sCommand, ref correspondenceDetails, l_objParamCollection);
 
                 if (!l_enumResult.IsSuccess || correspondenceDetails.Tables[0].Rows.Count == 0)
                 {

@@ -62,8 +62,7 @@ namespace Welririx.Core.Correspondence
 		public override Result Add() 
 		{
 			// Add, Update and Delete change nothing and always report success.
-			Result rsuResult =  Result.Success;
-			return rsuResult;
+			return Result.Success;
 		}
 
 		/// <summary>
@@ -72,8 +71,7 @@ namespace Welririx.Core.Correspondence
 		/// <returns>Result</returns>
 		public  override Result Update() 
 		{
-			Result rsuResult =  Result.Success;
-			return rsuResult;
+			return Result.Success;
 		}
 		/// <summary>
 		/// TDELETE
@@ -81,8 +79,7 @@ namespace Welririx.Core.Correspondence
 		/// <returns>Result</returns>
 		public override Result Delete() 
 		{
-			Result rsuResult =  Result.Success;
-			return rsuResult;
+			return Result.Success;
 		}
 		#endregion
 
