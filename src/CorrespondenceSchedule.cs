@@ -16,9 +16,7 @@ using Welririx.Core.Business;
 
 using Welririx.Core.BatchProcessing;
 using Welririx.Core.BatchManager.BatchTasks;
-using CorresDelivery = Welririx.Core.Correspondence.CorrespondenceDelivery;
 using UserExceptionProcessType = Welririx.Core.BatchProcessing.UserExceptionProcessType;
-using CorrespondenceProcessStageStatus = Welririx.Core.Correspondence.CorrespondenceStatus;
 
 namespace Welririx.Core.Correspondence
 {
@@ -322,7 +320,7 @@ namespace Welririx.Core.Correspondence
                 // 1 stands for "no account". The account is set only when the parameter XML gives
                 // a key greater than 1.
                 int iAccountKey = 1;
-                object objParam = (CorrespondenceReportParameters)default(CorrespondenceReportParameters);
+                object objParam = default(CorrespondenceReportParameters);
                 // A failed deserialisation is added to res and remains in it, yet the schedule is
                 // still added below.
                 res += CorrespondenceUtility.DeSerializeParameterListXMLToObject(XMLParameterList, ref objParam);
@@ -357,8 +355,6 @@ namespace Welririx.Core.Correspondence
         {
             Result res = Result.Success;
             p_sCorrespondenceFile = NullDefault.StringDefault;
-
-            ICorrespondenceCollection objCorrespondences = this.Correspondences;
 
             res += this.CreateCorrespondenceFile(out p_sCorrespondenceFile);
             if (!res.IsSuccess)
@@ -748,7 +744,7 @@ namespace Welririx.Core.Correspondence
                 {
                     // The schedule is reset to Initial and unsent, so the next run's create pass
                     // rebuilds it.
-                    correspondenceSchedule.Status = CorrespondenceProcessStageStatus.Initial;
+                    correspondenceSchedule.Status = CorrespondenceStatus.Initial;
                     correspondenceSchedule.IsCorrespondenceSent = false;
                     correspondenceSchedule.ExceptionDescription = NullDefault.StringDefault;
 
@@ -797,7 +793,7 @@ namespace Welririx.Core.Correspondence
             ArrayList objSQLList = new ArrayList();
             CDBProvider objProvider = this.GetProvider();
 
-            bool isSqlProvider = (objProvider.PlatformVendor == PlatformVendor.Microsoft) ? true : false;
+            bool isSqlProvider = objProvider.PlatformVendor == PlatformVendor.Microsoft;
 
             try
             {
@@ -909,16 +905,16 @@ namespace Welririx.Core.Correspondence
             try
             {
                 // External resolution is turned off before the XML is loaded.
-                System.Xml.XmlDataDocument xDateXml = new System.Xml.XmlDataDocument();
-                xDateXml.XmlResolver = null;
-                xDateXml.LoadXml(correspondenceEmailText);
+                System.Xml.XmlDataDocument xDataXml = new System.Xml.XmlDataDocument();
+                xDataXml.XmlResolver = null;
+                xDataXml.LoadXml(correspondenceEmailText);
 
                 System.Xml.Xsl.XslCompiledTransform xslTransFormer = new System.Xml.Xsl.XslCompiledTransform();
                 xslTransFormer.Load(correspondenceXsltPath);
                 // The writer is not flushed or closed. The caller copies the stream right after
                 // this method returns.
                 System.Xml.XmlTextWriter xmlWriter = new System.Xml.XmlTextWriter(correspondenceEmailStream, System.Text.Encoding.UTF8);
-                xslTransFormer.Transform(xDateXml, null, xmlWriter);
+                xslTransFormer.Transform(xDataXml, null, xmlWriter);
 
             }
             catch (Exception e)
@@ -1120,7 +1116,7 @@ namespace Welririx.Core.Correspondence
         private Result GetDetailsCommon(ICorrespondenceSchedule corSchedule, out int processKey, out string processType)
         {
             Result res = Result.Success;
-            object obj = (CorrespondenceReportParameters)default(CorrespondenceReportParameters);
+            object obj = default(CorrespondenceReportParameters);
             res += CorrespondenceUtility.DeSerializeParameterListXMLToObject(corSchedule.XMLParameterList, ref obj);
             // The key is read only when the parameter XML could be read into an object. Otherwise
             // it stays 0, and the failure is in the returned result.
@@ -1366,7 +1362,7 @@ namespace Welririx.Core.Correspondence
                 // once for each file name.
                 if (res.IsSuccess && !File.Exists(p_sCorrespondenceFile))
                 {
-                    string p_sXMLTransform = objCorrespondence.CorrespondenceXml;
+                    string sXMLTransform = objCorrespondence.CorrespondenceXml;
                     // An empty XML body is recorded as an error, but the steps below still run.
                     // Because res has failed, no transform or save takes place.
                     if (objCorrespondence.CorrespondenceXml.Equals(""))
@@ -1374,7 +1370,7 @@ namespace Welririx.Core.Correspondence
                         res += new Result(2, ResultSeverity.Error, "XML Correspondence content does not exist in Correspondence for CorrespondenceScheduleKey " + this.CorrespondenceScheduleKey);
                     }
 
-                    string p_sXSLTFile = NullDefault.StringDefault;
+                    string sXSLTFile = NullDefault.StringDefault;
                     ICorrespondenceReport objCorrespondenceReport = ServerApplication.NewComponent(m_sCorrespondenceReport_Moniker, base.UserInfo) as ICorrespondenceReport;
                     if (objCorrespondenceReport != null)
                     {
@@ -1386,7 +1382,7 @@ namespace Welririx.Core.Correspondence
                             res += objCorrespondenceReport.Load();
                             if (res.IsSuccess && objCorrespondenceReport.IsCorrespondenceReportLoaded)
                             {
-                                p_sXSLTFile = objCorrespondenceReport.KeywordReportXSLTFile;
+                                sXSLTFile = objCorrespondenceReport.KeywordReportXSLTFile;
                             }
                         }
                     }
@@ -1395,20 +1391,20 @@ namespace Welririx.Core.Correspondence
                         res += new Result(this, 1, ResultSeverity.Error, "Null CorrespondenceReport object in CreateCorrespondenceFile().");
                     }
 
-                    if (p_sXSLTFile == NullDefault.StringDefault)
+                    if (sXSLTFile == NullDefault.StringDefault)
                     {
                         res += new Result(2, ResultSeverity.Error, "XSLT file path does not exist for CorrespondenceProcessSetupKey " + this.CorrespondenceProcessSetup.CorrespondenceProcessSetupKey);
                     }
 
                     if (res.IsSuccess)
                     {
-                        res += CorrespondenceUtility.TransformXMLOutput(p_sXMLTransform, p_sXSLTFile, p_sCorrespondenceFile);
+                        res += CorrespondenceUtility.TransformXMLOutput(sXMLTransform, sXSLTFile, p_sCorrespondenceFile);
                     }
 
                     if (res.IsSuccess)
                     {
                         // The file is saved back only after a successful transform.
-                        res += objCorrespondence.SaveCorrespondence(p_sCorrespondenceFile, p_sXMLTransform, this);
+                        res += objCorrespondence.SaveCorrespondence(p_sCorrespondenceFile, sXMLTransform, this);
                     }
                 }
             }
@@ -1430,11 +1426,11 @@ namespace Welririx.Core.Correspondence
             Result res = Result.Success;
             p_liAttachment = new List<Attachment>();
 
-            string p_sCorrespondenceFile = null;
-            res += this.CreateCorrespondenceFile(out p_sCorrespondenceFile);
+            string sCorrespondenceFile = null;
+            res += this.CreateCorrespondenceFile(out sCorrespondenceFile);
             if (res.IsSuccess)
             {
-                Attachment objCorEMailAttachment = new Attachment(p_sCorrespondenceFile);
+                Attachment objCorEMailAttachment = new Attachment(sCorrespondenceFile);
                 p_liAttachment.Add(objCorEMailAttachment);
             }
 
@@ -1669,14 +1665,14 @@ namespace Welririx.Core.Correspondence
                     // moved onto a business day: the first entry returned by GetBusinessDays
                     // becomes the date.
                     p_dtScheduleDate = p_dtScheduleFromDate.AddDays(p_iScheduledAfterDays);
-                    System.DateTime[] p_objBusinessDays;
-                    res += DateUtils.GetBusinessDays(out p_objBusinessDays, p_dtScheduleDate, 0, 1, true, this.UserInfo);
+                    System.DateTime[] arBusinessDays;
+                    res += DateUtils.GetBusinessDays(out arBusinessDays, p_dtScheduleDate, 0, 1, true, this.UserInfo);
 
                     if (res.IsSuccess)
                     {
-                        if (p_objBusinessDays != null && p_objBusinessDays.Length > NullDefault.IntDefault)
+                        if (arBusinessDays != null && arBusinessDays.Length > NullDefault.IntDefault)
                         {
-                            p_dtScheduleDate = p_objBusinessDays[0];
+                            p_dtScheduleDate = arBusinessDays[0];
                         }
                         else
                         {
