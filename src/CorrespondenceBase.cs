@@ -252,9 +252,9 @@ namespace Welririx.Core.Correspondence
                     "Welririx.Core.Correspondence.CorrespondenceDetailCollection",
                     "CorrespondenceDetails",
                     out oChild);
-                if (oResult[0].Code == 30L)
+                if (oResult[0].Code == NOTREGISTEREDINMETASTORE)
                 {
-                    ((ICorrespondenceDetailCollectionBase)((ICorrespondenceDetailCollection)oChild)).Correspondence = _correspondenceBaseData.CORRKEY;
+                    ((ICorrespondenceDetailCollectionBase)oChild).Correspondence = _correspondenceBaseData.CORRKEY;
                 }
                 return (ICorrespondenceDetailCollection)oChild;
             }
@@ -272,11 +272,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("CORRFILEPATH")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.CORRFILEPATH != value)
                 {
                     _correspondenceBaseData.SetDirty("CORRFILEPATH");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -288,7 +288,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("CORRFILEPATH");
                     _correspondenceBaseData.CORRFILEPATH = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRFILEPATH", _correspondenceBaseData.CORRFILEPATH);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRFILEPATH", _correspondenceBaseData.CORRFILEPATH);
             }
         }
         
@@ -305,15 +305,15 @@ namespace Welririx.Core.Correspondence
                 return _correspondenceBaseData.CORRKEY;
             }
             set {
-                bool nNotifyParent = false;
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyParent = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.CORRKEY != value)
                 {
                     _correspondenceBaseData.SetDirty("CORRKEY");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                     IsValid = false;
                     IsLoaded = false;
-                    nNotifyParent = true;
+                    bNotifyParent = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -325,8 +325,8 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("CORRKEY");
                     _correspondenceBaseData.CORRKEY = value;
                 }
-                if (nNotifyParent) NotifyParent();
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRKEY", _correspondenceBaseData.CORRKEY);
+                if (bNotifyParent) NotifyParent();
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRKEY", _correspondenceBaseData.CORRKEY);
             }
         }
         
@@ -348,9 +348,9 @@ namespace Welririx.Core.Correspondence
                     "CorrespondenceSchedule",
                     ref oChild,
                     true);
-                if (oResult[0].Code == 30L)
+                if (oResult[0].Code == NOTREGISTEREDINMETASTORE)
                 {
-                    ((ICorrespondenceScheduleBase)(ICorrespondenceSchedule)oChild).CorrespondenceScheduleKey = _correspondenceBaseData.CORRSCHEDULEKEY;
+                    ((ICorrespondenceScheduleBase)oChild).CorrespondenceScheduleKey = _correspondenceBaseData.CORRSCHEDULEKEY;
                 }
                 else if (oChild!=null)
                 {
@@ -361,26 +361,26 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("CORRSCHEDULEKEY")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if ((value == null && _correspondenceBaseData.CORRSCHEDULEKEY != NullDefault.IntDefault) ||
-                    (value != null && _correspondenceBaseData.CORRSCHEDULEKEY != ((ICorrespondenceScheduleBase)value).CorrespondenceScheduleKey))
+                    (value != null && _correspondenceBaseData.CORRSCHEDULEKEY != value.CorrespondenceScheduleKey))
                 {
                     _correspondenceBaseData.SetDirty("CORRSCHEDULEKEY");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 // Use 1 as the key for the Null record if we're being set to null
-                if (value == null || ((ICorrespondenceScheduleBase)value).CorrespondenceScheduleKey == 0)
+                if (value == null || value.CorrespondenceScheduleKey == 0)
                 {
                     RemoveChild("Welririx.Core.Correspondence.CorrespondenceSchedule", "CorrespondenceSchedule");
                     _correspondenceBaseData.CORRSCHEDULEKEY = 1;
                 }
                 else
                 {
-                    this.SetChild("Welririx.Core.Correspondence.CorrespondenceSchedule", "CorrespondenceSchedule", (IComponent)value);
-                    _correspondenceBaseData.CORRSCHEDULEKEY = ((ICorrespondenceScheduleBase)value).CorrespondenceScheduleKey;
+                    this.SetChild("Welririx.Core.Correspondence.CorrespondenceSchedule", "CorrespondenceSchedule", value);
+                    _correspondenceBaseData.CORRSCHEDULEKEY = value.CorrespondenceScheduleKey;
                 }
                 _correspondenceBaseData.SetNotNull("CORRSCHEDULEKEY");
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRSCHEDULEKEY", _correspondenceBaseData.CORRSCHEDULEKEY);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRSCHEDULEKEY", _correspondenceBaseData.CORRSCHEDULEKEY);
             }
         }
         
@@ -396,11 +396,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("CORRTEXT")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.CORRTEXT != value)
                 {
                     _correspondenceBaseData.SetDirty("CORRTEXT");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -412,7 +412,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("CORRTEXT");
                     _correspondenceBaseData.CORRTEXT = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRTEXT", _correspondenceBaseData.CORRTEXT);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRTEXT", _correspondenceBaseData.CORRTEXT);
             }
         }
         
@@ -428,11 +428,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("CORRXML")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.CORRXML != value)
                 {
                     _correspondenceBaseData.SetDirty("CORRXML");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -444,7 +444,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("CORRXML");
                     _correspondenceBaseData.CORRXML = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRXML", _correspondenceBaseData.CORRXML);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRXML", _correspondenceBaseData.CORRXML);
             }
         }
         
@@ -460,11 +460,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("CORRXMLPATH")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.CORRXMLPATH != value)
                 {
                     _correspondenceBaseData.SetDirty("CORRXMLPATH");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -476,7 +476,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("CORRXMLPATH");
                     _correspondenceBaseData.CORRXMLPATH = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("CORRXMLPATH", _correspondenceBaseData.CORRXMLPATH);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("CORRXMLPATH", _correspondenceBaseData.CORRXMLPATH);
             }
         }
         
@@ -492,11 +492,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("FILENAME")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.FILENAME != value)
                 {
                     _correspondenceBaseData.SetDirty("FILENAME");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -508,7 +508,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("FILENAME");
                     _correspondenceBaseData.FILENAME = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("FILENAME", _correspondenceBaseData.FILENAME);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("FILENAME", _correspondenceBaseData.FILENAME);
             }
         }
         
@@ -524,11 +524,11 @@ namespace Welririx.Core.Correspondence
             }
             set {
                 if (CanAutoLoad("PURGEDATE")) { LoadByKey(); }
-                bool nNotifyPropertyChanged = false;
+                bool bNotifyPropertyChanged = false;
                 if (_correspondenceBaseData.PURGEDATE != value)
                 {
                     _correspondenceBaseData.SetDirty("PURGEDATE");
-                    nNotifyPropertyChanged = true;
+                    bNotifyPropertyChanged = true;
                 }
                 if (IsEmptyValue(value))
                 {
@@ -540,7 +540,7 @@ namespace Welririx.Core.Correspondence
                     _correspondenceBaseData.SetNotNull("PURGEDATE");
                     _correspondenceBaseData.PURGEDATE = value;
                 }
-                if (nNotifyPropertyChanged) InternalOnPropertyChanged("PURGEDATE", _correspondenceBaseData.PURGEDATE);
+                if (bNotifyPropertyChanged) InternalOnPropertyChanged("PURGEDATE", _correspondenceBaseData.PURGEDATE);
             }
         }
     #endregion
@@ -578,11 +578,7 @@ namespace Welririx.Core.Correspondence
         /// </returns>
         protected override Result CheckAllRequired()
         {
-            Result oResult = Result.Success;
-
-            oResult = base.CheckAllRequired();
-            
-            return (oResult);
+            return base.CheckAllRequired();
         }
         
         

@@ -177,7 +177,7 @@ namespace Welririx.Core.Correspondence
                 }
 
 		        lResult = GetChild("Welririx.Core.Correspondence.Correspondence", "Correspondence", ref oComponent, true);
-		        if (lResult[0].Code == 30)
+		        if (lResult[0].Code == NOTREGISTEREDINMETASTORE)
 		        {
 		            ((Welririx.Core.Correspondence.Correspondence)oComponent).CorrespondenceKey = _correspondenceDetailBaseData.CORRKEY;
 		        }
@@ -199,7 +199,7 @@ namespace Welririx.Core.Correspondence
 				bool propertyValueChanged = false;
 
                 if ((value == null && _correspondenceDetailBaseData.CORRKEY != Welririx.Core.Business.NullDefault.IntDefault) ||
-                    (value != null && _correspondenceDetailBaseData.CORRKEY != ((Welririx.Core.Correspondence.Correspondence)value).CorrespondenceKey))
+                    (value != null && _correspondenceDetailBaseData.CORRKEY != value.CorrespondenceKey))
                 {
                     _correspondenceDetailBaseData.SetDirty("CORRKEY");
 
@@ -208,15 +208,15 @@ namespace Welririx.Core.Correspondence
 
                 //If we are setting the component to null, or the PK is 0, then remove parent from our collection.
                 // If the relationship is required, set to the NULL row (key = 1)
-		        if (value == null || ((Welririx.Core.Correspondence.Correspondence)value).CorrespondenceKey == 0)
+		        if (value == null || value.CorrespondenceKey == 0)
 		        {
 		            RemoveChild("Welririx.Core.Correspondence.Correspondence", "Correspondence");
 		            _correspondenceDetailBaseData.CORRKEY = 1;
 		        }
 		        else
 		        {
-		            SetChild("Welririx.Core.Correspondence.Correspondence", "Correspondence", (Welririx.Core.Business.IComponent) value);
-		            _correspondenceDetailBaseData.CORRKEY = ((Welririx.Core.Correspondence.Correspondence)value).CorrespondenceKey;
+		            SetChild("Welririx.Core.Correspondence.Correspondence", "Correspondence", value);
+		            _correspondenceDetailBaseData.CORRKEY = value.CorrespondenceKey;
 		        }
 
                 _correspondenceDetailBaseData.SetNotNull("CORRKEY");
@@ -455,7 +455,7 @@ namespace Welririx.Core.Correspondence
 			{
 				Welririx.Core.Business.IComponent oComponent;
 				Welririx.Core.Result oResult = GetChild("Welririx.Core.Correspondence.CorrespondenceImageCollection", "CorrespondenceImages", out oComponent);
-				if(oResult[0].Code == 30)
+				if(oResult[0].Code == NOTREGISTEREDINMETASTORE)
 				{
 					((ICorrespondenceImageCollectionBase)oComponent).CorrespondenceDetail = this._correspondenceDetailBaseData.CORRDETAILKEY;
 				}
@@ -1388,11 +1388,7 @@ namespace Welririx.Core.Correspondence
 		#region CheckAllRequired
         protected override Welririx.Core.Result CheckAllRequired()
         {
-            Welririx.Core.Result theResult = Result.Success;
-            
-            theResult = base.CheckAllRequired();
-                
-            return theResult;
+            return base.CheckAllRequired();
         }
         #endregion
 		

@@ -82,7 +82,7 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
         this._correspondenceImageBaseData.SetNotNull("CORRDETAIL");
       }
       result = this.GetChild("Welririx.Core.Correspondence.CorrespondenceDetail", "CorrespondenceDetail", ref comp, true);
-      if (result[0].Code == 30)
+      if (result[0].Code == NOTREGISTEREDINMETASTORE)
       {
         ((ICorrespondenceDetailBase)comp).CorrespondenceDetailKey = this._correspondenceImageBaseData.CORRDETAIL;
       }
@@ -190,7 +190,7 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
     }
     set
     { 
-      bool bIsIntoIsDec = false, bSendValueChanged = false;
+      bool bNotifyParent = false, bSendValueChanged = false;
       
       if(this._correspondenceImageBaseData.CORRIMAGEKEY != value)
       {
@@ -198,7 +198,7 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
         bSendValueChanged = true;
         this.IsValid = false;
         this.IsLoaded = false;
-        bIsIntoIsDec = true;
+        bNotifyParent = true;
       }
             
       if (IsEmptyValue(value))
@@ -212,7 +212,7 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
         this._correspondenceImageBaseData.CORRIMAGEKEY = value;
       }
             
-      if(bIsIntoIsDec)
+      if(bNotifyParent)
       {
         NotifyParent();
       }
@@ -564,15 +564,15 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
 	
     if(!oFKRelationships.ContainsKey("FK_CORRIMAGES_CORRDETAIL1"))
     {
-	    CRelation cr = new CRelation();
-		  cr.Name = @"FK_CORRIMAGES_CORRDETAIL";
-		  cr.FromProdFamAndTable = @"Core.Correspondence.CORRIMAGE";
-		  cr.FromKey = @"CORRDETAIL";
-		  cr.ToProdFamAndTable = @"Core.Correspondence.CORRDETAIL";
-		  cr.ToKey = @"CORRDETAILKEY";
-		  cr.CommonID = @"CorrespondenceImages";
+	    CRelation oRelation = new CRelation();
+		  oRelation.Name = @"FK_CORRIMAGES_CORRDETAIL";
+		  oRelation.FromProdFamAndTable = @"Core.Correspondence.CORRIMAGE";
+		  oRelation.FromKey = @"CORRDETAIL";
+		  oRelation.ToProdFamAndTable = @"Core.Correspondence.CORRDETAIL";
+		  oRelation.ToKey = @"CORRDETAILKEY";
+		  oRelation.CommonID = @"CorrespondenceImages";
 
-	    oFKRelationships.Add("FK_CORRIMAGES_CORRDETAIL1", cr);
+	    oFKRelationships.Add("FK_CORRIMAGES_CORRDETAIL1", oRelation);
     }
 
 
@@ -936,12 +936,7 @@ public abstract class CorrespondenceImageBase : Component, ICorrespondenceImageB
   /// <returns>A Result object indicating success or failure and information about the error, if applicable.</returns>
   protected override Result CheckAllRequired()
   {
-    Result result = Result.Success;
-
-    result = base.CheckAllRequired();
-
-
-    return result;
+    return base.CheckAllRequired();
   }
 
 

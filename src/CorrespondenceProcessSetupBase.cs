@@ -53,16 +53,16 @@ namespace Welririx.Core.Correspondence {
         if (CanAutoLoad("ATTACHMENTCATALOG"))
           LoadByKey();
         
-        Result countResult = null;
+        Result childResult = null;
         IComponent retrievedChild = null;
         if (_correspondenceProcessSetupBaseData.ATTACHMENTCATALOG == NullDefault.IntDefault)
         {
           _correspondenceProcessSetupBaseData.ATTACHMENTCATALOG = 1;
           _correspondenceProcessSetupBaseData.SetNotNull("ATTACHMENTCATALOG");
         }
-        countResult = GetChild("Welririx.Core.Attachments.AttachmentsCatalog", "AttachmentCatalog", 
+        childResult = GetChild("Welririx.Core.Attachments.AttachmentsCatalog", "AttachmentCatalog", 
           ref retrievedChild, true);
-        if (countResult[0].Code == Welririx.Core.Attachments.AttachmentsCatalogMessages.NOTREGISTEREDINMETASTORE)
+        if (childResult[0].Code == Welririx.Core.Attachments.AttachmentsCatalogMessages.NOTREGISTEREDINMETASTORE)
           ((Welririx.Core.Attachments.IAttachmentsCatalog)retrievedChild).AttachmentsCatalogKey = _correspondenceProcessSetupBaseData.ATTACHMENTCATALOG;
         else if (retrievedChild != null)
         {
@@ -90,7 +90,7 @@ namespace Welririx.Core.Correspondence {
         } 
         else 
         {
-          SetChild("Welririx.Core.Attachments.AttachmentsCatalog", "AttachmentCatalog", (IComponent)value);
+          SetChild("Welririx.Core.Attachments.AttachmentsCatalog", "AttachmentCatalog", value);
           _correspondenceProcessSetupBaseData.ATTACHMENTCATALOG = value.AttachmentsCatalogKey;
         }
         _correspondenceProcessSetupBaseData.SetNotNull("ATTACHMENTCATALOG");
@@ -289,7 +289,7 @@ namespace Welririx.Core.Correspondence {
       }
       set 
       {
-        bool notifySelf = false, isOldValueDifferent = false;
+        bool notifyParent = false, isOldValueDifferent = false;
         if (_correspondenceProcessSetupBaseData.CORRPROCESSSETUPKEY != value)
         {
           _correspondenceProcessSetupBaseData.SetDirty("CORRPROCESSSETUPKEY");
@@ -297,7 +297,7 @@ namespace Welririx.Core.Correspondence {
           
           IsValid = false;
           IsLoaded = false;
-          notifySelf = true;
+          notifyParent = true;
         }
         if (IsEmptyValue(value))
         {
@@ -309,7 +309,7 @@ namespace Welririx.Core.Correspondence {
           _correspondenceProcessSetupBaseData.SetNotNull("CORRPROCESSSETUPKEY");
           _correspondenceProcessSetupBaseData.CORRPROCESSSETUPKEY = value;
         }
-        if (notifySelf)
+        if (notifyParent)
           NotifyParent();
 
         if (isOldValueDifferent)
@@ -325,7 +325,7 @@ namespace Welririx.Core.Correspondence {
       {
         IComponent childObj;
         Result returnResult = GetChild("Welririx.Core.Correspondence.CorrespondenceScheduleCollection", "CorrespondenceSchedules", out childObj);
-        if (returnResult[0].Code == 30)
+        if (returnResult[0].Code == NOTREGISTEREDINMETASTORE)
           ((ICorrespondenceScheduleCollection)childObj).CorrespondenceProcessSetup = _correspondenceProcessSetupBaseData.CORRPROCESSSETUPKEY;
         return (ICorrespondenceScheduleCollection)childObj;
       }
@@ -859,31 +859,29 @@ namespace Welririx.Core.Correspondence {
 
     protected override Welririx.Core.Result CheckAllRequired()
     {
-      Welririx.Core.Result RetVal = Welririx.Core.Result.Success;
-      RetVal = base.CheckAllRequired();
-      return RetVal;
+      return base.CheckAllRequired();
     }
     protected override Welririx.Core.Result CheckChildrenInDatabase()
     {
-      Welririx.Core.Result error = Welririx.Core.Result.Success, checkError = Welririx.Core.Result.Success;
-      error = base.CheckChildrenInDatabase();
+      Welririx.Core.Result result = Welririx.Core.Result.Success, childResult = Welririx.Core.Result.Success;
+      result = base.CheckChildrenInDatabase();
       if (AttachmentCatalog != null)
       {
-        checkError = ((IComponent)AttachmentCatalog).CheckInDatabase();
-        if (!checkError.IsSuccess)
+        childResult = AttachmentCatalog.CheckInDatabase();
+        if (!childResult.IsSuccess)
         {
-          error = error.Add(new Result(CorrespondenceProcessSetupMessages.ATTACHMENTCATALOG_INVALIDRECORD, ResultSeverity.Error
+          result = result.Add(new Result(CorrespondenceProcessSetupMessages.ATTACHMENTCATALOG_INVALIDRECORD, ResultSeverity.Error
             , base.LoadLocalString("Component_ErrorInvalidRecord", new string[] { "AttachmentCatalog" })));
-          error = error.Add(checkError);
+          result = result.Add(childResult);
         }
-        else if (IsDirty("ATTACHMENTCATALOG") && !((IComponent)AttachmentCatalog).IsEffective && ((IReadOnlyComponent)AttachmentCatalog).IsLoaded)
-          error = error.Add(new Result(CorrespondenceProcessSetupMessages.ATTACHMENTCATALOG_ISNOTEFFECTIVE, ResultSeverity.Error
+        else if (IsDirty("ATTACHMENTCATALOG") && !AttachmentCatalog.IsEffective && AttachmentCatalog.IsLoaded)
+          result = result.Add(new Result(CorrespondenceProcessSetupMessages.ATTACHMENTCATALOG_ISNOTEFFECTIVE, ResultSeverity.Error
                       , base.LoadLocalString("Component_ErrorNotEffective", new string[] { "AttachmentCatalog" })));
         else
           AttachmentCatalog = AttachmentCatalog;  //reload it
       }
 
-      return error;
+      return result;
     }
     public override object GetDataValue(string name)
     {

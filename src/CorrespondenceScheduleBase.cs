@@ -176,7 +176,7 @@ namespace Welririx.Core.Correspondence {
                     this._correspondenceScheduleBaseData.SetDirty( "STATUS" );
                     bNotify = true;
                 }
-                if(value == 0) {
+                if(value == CorrespondenceStatus.NotStarted) {
                     this._correspondenceScheduleBaseData.SetNull( "STATUS" );
                     this._correspondenceScheduleBaseData.STATUS = Welririx.Core.Business.NullDefault.IntDefault;
                 } else {
@@ -334,11 +334,11 @@ namespace Welririx.Core.Correspondence {
                     this._correspondenceScheduleBaseData.SetNotNull("CORRPROCESSSETUPKEY");
                 }
                 result = this.GetChild("Welririx.Core.Correspondence.CorrespondenceProcessSetup", "CorrespondenceProcessSetup", ref o, true);
-                if(result[0].Code == 30) {
-                    ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)(((Welririx.Core.Correspondence.ICorrespondenceProcessSetup)(o)))).CorrespondenceProcessSetupKey = this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY;
+                if(result[0].Code == NOTREGISTEREDINMETASTORE) {
+                    ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)o).CorrespondenceProcessSetupKey = this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY;
                 }
                 else if(o != null) {
-                    this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY = ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)(((Welririx.Core.Correspondence.ICorrespondenceProcessSetup)(o)))).CorrespondenceProcessSetupKey;
+                    this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY = ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)o).CorrespondenceProcessSetupKey;
                     this.InternalOnPropertyChanged("CORRPROCESSSETUPKEY", this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY);
                 }
                 return ((Welririx.Core.Correspondence.ICorrespondenceProcessSetup)(o));}
@@ -348,17 +348,17 @@ namespace Welririx.Core.Correspondence {
                 }
                 bool bNotify = false;
                 if((value == null && this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY != Welririx.Core.Business.NullDefault.IntDefault
-                     || (value != null && this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY != ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)value).CorrespondenceProcessSetupKey))) {
+                     || (value != null && this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY != value.CorrespondenceProcessSetupKey))) {
                     this._correspondenceScheduleBaseData.SetDirty("CORRPROCESSSETUPKEY");
                     bNotify = true;
                 }
-                if(value==null || ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)value).CorrespondenceProcessSetupKey==0) {
+                if(value==null || value.CorrespondenceProcessSetupKey==0) {
                     this.RemoveChild("Welririx.Core.Correspondence.CorrespondenceProcessSetup", "CorrespondenceProcessSetup");
                     this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY = 1;
                 }
                 else {
-                    this.SetChild("Welririx.Core.Correspondence.CorrespondenceProcessSetup", "CorrespondenceProcessSetup", (IComponent)value);
-                    this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY = ((Welririx.Core.Correspondence.ICorrespondenceProcessSetupBase)value).CorrespondenceProcessSetupKey;
+                    this.SetChild("Welririx.Core.Correspondence.CorrespondenceProcessSetup", "CorrespondenceProcessSetup", value);
+                    this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY = value.CorrespondenceProcessSetupKey;
                 }
                 this._correspondenceScheduleBaseData.SetNotNull("CORRPROCESSSETUPKEY");
                 if(bNotify) this.InternalOnPropertyChanged("CORRPROCESSSETUPKEY", this._correspondenceScheduleBaseData.CORRPROCESSSETUPKEY);
@@ -375,7 +375,7 @@ namespace Welririx.Core.Correspondence {
             get {
                 IComponent o;
                 Result result = GetChild("Welririx.Billing.BudgetBillingNoticeCollection", "BudgetBillingNotices", out o);
-                if(result[0].Code == 30) {
+                if(result[0].Code == NOTREGISTEREDINMETASTORE) {
                     ((Welririx.Billing.IBudgetBillingNoticeCollectionBase)o).CorrespondenceSchedule = this._correspondenceScheduleBaseData.CORRSCHEDULEKEY;
                 }
                 return (Welririx.Billing.IBudgetBillingNoticeCollection)o;
@@ -392,7 +392,7 @@ namespace Welririx.Core.Correspondence {
             get {
                 IComponent o;
                 Result result = GetChild("Welririx.Core.Correspondence.CorrespondenceCollection", "Correspondences", out o);
-                if(result[0].Code == 30) {
+                if(result[0].Code == NOTREGISTEREDINMETASTORE) {
                     ((Welririx.Core.Correspondence.ICorrespondenceCollectionBase)o).CorrespondenceSchedule = this._correspondenceScheduleBaseData.CORRSCHEDULEKEY;
                 }
                 return (Welririx.Core.Correspondence.ICorrespondenceCollection)o;
@@ -405,10 +405,7 @@ namespace Welririx.Core.Correspondence {
         /// </summary>
         /// <returns>Result</returns>
         protected override Welririx.Core.Result CheckAllRequired() {
-            Welririx.Core.Result result = Welririx.Core.Result.Success;
-            Welririx.Core.Result result2 = Welririx.Core.Result.Success;
-            result = base.CheckAllRequired();
-            return result;
+            return base.CheckAllRequired();
         }
         /// <summary>
         /// This method checks to see that child data exists.
@@ -426,7 +423,7 @@ namespace Welririx.Core.Correspondence {
                                             })));
                     result = result.Add(result2);
                 }
-                else if(this.IsDirty("CORRPROCESSSETUPKEY") && !this.CorrespondenceProcessSetup.IsEffective && ((Welririx.Core.Business.IReadOnlyComponent)(this.CorrespondenceProcessSetup)).IsLoaded) {
+                else if(this.IsDirty("CORRPROCESSSETUPKEY") && !this.CorrespondenceProcessSetup.IsEffective && this.CorrespondenceProcessSetup.IsLoaded) {
                     result = result.Add(new Result(2029, ResultSeverity.Error, base.LoadLocalString("Component_ErrorNotEffective", new string[] {
                                                 "CorrespondenceProcessSetup"
                                             })));
@@ -534,8 +531,7 @@ namespace Welririx.Core.Correspondence {
         /// <returns>Result</returns>
         public override Welririx.Core.Result SetDataValue(string name, object value) {
             Welririx.Core.Result result = Welririx.Core.Result.Success;
-            string mName = name.ToUpper();
-            switch(mName) {
+            switch(name.ToUpper()) {
             case "ACCOUNTKEY":
                 if(this.CanAutoLoad(name)) {
                     this.LoadByKey();
@@ -1023,14 +1019,14 @@ namespace Welririx.Core.Correspondence {
             Welririx.Core.Result result = Welririx.Core.Result.Success;
             // the reflectors want a local collection to persist, so we don't inherit it for each instantiation:
             if (!oFKRelationships.ContainsKey("FK_CORRSCHED_CORRPROSET1")) {
-                Welririx.Core.Data.CRelation mRel = new Welririx.Core.Data.CRelation();
-                mRel.Name = "FK_CORRSCHED_CORRPROSET";
-                mRel.FromProdFamAndTable = "Core.Correspondence.CORRSCHEDULE";
-                mRel.FromKey = "CORRPROCESSSETUPKEY";
-                mRel.ToProdFamAndTable = "Core.Correspondence.CORRPROCESSSETUP";
-                mRel.ToKey = "CORRPROCESSSETUPKEY";
-                mRel.CommonID = "CorrespondenceSchedules";
-            	oFKRelationships.Add("FK_CORRSCHED_CORRPROSET1", mRel);
+                Welririx.Core.Data.CRelation oRelation = new Welririx.Core.Data.CRelation();
+                oRelation.Name = "FK_CORRSCHED_CORRPROSET";
+                oRelation.FromProdFamAndTable = "Core.Correspondence.CORRSCHEDULE";
+                oRelation.FromKey = "CORRPROCESSSETUPKEY";
+                oRelation.ToProdFamAndTable = "Core.Correspondence.CORRPROCESSSETUP";
+                oRelation.ToKey = "CORRPROCESSSETUPKEY";
+                oRelation.CommonID = "CorrespondenceSchedules";
+            	oFKRelationships.Add("FK_CORRSCHED_CORRPROSET1", oRelation);
             } // ContainsKey
             return result;
         } // GetFKRelationships
