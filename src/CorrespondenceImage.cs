@@ -210,7 +210,7 @@ namespace Welririx.Core.Correspondence
         }
 
 
-        private Result GenerateCorrespondenceImage(CorrespondenceImageCategory p_iImageCategory, int p_iAccountKey, int p_iEntityKey, out Image p_imChart)
+        private Result GenerateCorrespondenceImage(CorrespondenceImageCategory p_enImageCategory, int p_iAccountKey, int p_iEntityKey, out Image p_imChart)
         {
             Result oResult = Result.Success;
             ClientImageMap oClientImageMap = new ClientImageMap();
@@ -239,13 +239,13 @@ namespace Welririx.Core.Correspondence
 
             if (oResult.IsSuccess)
             {
-                foreach (double[] sData in dConsumptionData)
+                foreach (double[] dMonthConsumption in dConsumptionData)
                 {
                     // Each row holds a month number at index 0 and a consumption value at index 1.
                     // The month is truncated to an int when it is cast.
-                    oBarChartItem.Values.Add(sData[1]);
-                    iMinMonth = Math.Min(iMinMonth, (int)sData[0]);
-                    iMaxMonth = Math.Max(iMaxMonth, (int)sData[0]);
+                    oBarChartItem.Values.Add(dMonthConsumption[1]);
+                    iMinMonth = Math.Min(iMinMonth, (int)dMonthConsumption[0]);
+                    iMaxMonth = Math.Max(iMaxMonth, (int)dMonthConsumption[0]);
                 }
 
                 if (oResult.IsSuccess)
@@ -315,11 +315,11 @@ namespace Welririx.Core.Correspondence
             {
                 // The first service with a Usage asset type and at least one line item is taken as
                 // the water service, and the loop stops there.
-                foreach (IAccountService _as in oBill.Account.AccountServices)
+                foreach (IAccountService oAccountService in oBill.Account.AccountServices)
                 {
-                    if (_as.ServiceOptions.AssetType == ServiceDefinitionAssetType.Usage && _as.LineItems.Count > 0)
+                    if (oAccountService.ServiceOptions.AssetType == ServiceDefinitionAssetType.Usage && oAccountService.LineItems.Count > 0)
                     {
-                        iWaterAccountServiceKey = _as.AccountServiceKey;
+                        iWaterAccountServiceKey = oAccountService.AccountServiceKey;
                         break;
                     }
                 }

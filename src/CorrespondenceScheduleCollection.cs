@@ -123,16 +123,16 @@ namespace Welririx.Core.Correspondence
         {
 			Result oResult = Result.Success;
 			DBOperativeCollection oCriteria = new DBOperativeCollection();
-			DBOperativeCollection oCriteriaString1 = new DBOperativeCollection();
+			DBOperativeCollection oStatusCriteria = new DBOperativeCollection();
 			
 			// The status test sits in its own nested group. That lets more statuses be OR-ed
 			// together inside it while the whole group is AND-ed with the conditions below.
-			oCriteriaString1.Add( new IDOperativeByCommonID( this.TablesProductFamily,
+			oStatusCriteria.Add( new IDOperativeByCommonID( this.TablesProductFamily,
 						                              "CorrespondenceSchedule.Status",
 						                              ComparisonOperator.Equal, 
 						                              (int) CorrespondenceStatus.COLLATING ) );
      
-			oCriteria.Add( new IDOpNestCollection( oCriteriaString1,
+			oCriteria.Add( new IDOpNestCollection( oStatusCriteria,
 												   Concatinator.OR, 
 												   Concatinator.And ) );
      
