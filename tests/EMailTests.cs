@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Jobs 8 and 9: sending by e-mail, and marking for resending.</summary>
+    /// <summary>Sending by e-mail, and marking for resending.</summary>
     public class EMailTests : DatabaseTest
     {
         private const string Xml = "<WELRIRIX><BILLRUN ID=\"501\"><NAME>Ann</NAME><AMOUNT>12.50</AMOUNT></BILLRUN></WELRIRIX>";

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Jobs 6, 7 and 10: the file for download, one detail's view, delete and recreate.</summary>
+    /// <summary>The file for download, one detail's view, delete and recreate.</summary>
     public class FileAndViewTests : DatabaseTest
     {
         private const string Xml = "<WELRIRIX><BILLRUN ID=\"501\"><NAME>Ann</NAME><AMOUNT>12.50</AMOUNT></BILLRUN></WELRIRIX>";

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Job 12, and the images of job 5: bill consumption charts.</summary>
+    /// <summary>Bill consumption charts, alone and as the images of a saved correspondence.</summary>
     public class ImageTests : DatabaseTest
     {
         private static readonly string ImageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images/BillConsumptionChart");

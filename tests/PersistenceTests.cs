@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Jobs 2, 11 and 13: the components and collections persist to MariaDB.</summary>
+    /// <summary>The components and collections persist to MariaDB.</summary>
     public class PersistenceTests : DatabaseTest
     {
         internal static CorrespondenceProcessSetup AddSetup(string p_sName, int p_iType)

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Job 1: process types from the CORRESPONDENCE configuration.</summary>
+    /// <summary>Process types from the CORRESPONDENCE configuration.</summary>
     public class ProcessSetupTypeTests
     {
         public ProcessSetupTypeTests()

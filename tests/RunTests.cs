@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Welririx.Core.Correspondence.Tests
 {
-    /// <summary>Jobs 3, 4 and 5: scheduling, the batch run, and saving correspondence with its details.</summary>
+    /// <summary>Scheduling, the batch run, and saving correspondence with its details.</summary>
     public class RunTests : DatabaseTest
     {
         /// <summary>A bill run setup with a print report, and a bill run of two accounts; returns the run's key.</summary>
